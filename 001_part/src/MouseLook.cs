@@ -162,7 +162,7 @@ private void MouseLookFps (){
 public enum RotationAxes
 {
 	MouseXAndY = 0,
-	MouseX = 0,
+	MouseX = 1,
 	MouseY = 2,
 }
 

@@ -15,5 +15,16 @@ public class SmoothCam : MonoBehaviour
 
     }
 
+    // GameControllerAnimal.CamStart sends this when an arrow leaves, Camhit when it lands.
+    void CamValStart()
+    {
+        camera.enabled = true;
+    }
+
+    void CamValHit()
+    {
+        camera.enabled = false;
+    }
+
  
 }

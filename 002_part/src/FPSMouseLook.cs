@@ -5,7 +5,7 @@ public class FPSMouseLook : MonoBehaviour {
 	
 
 	
-	public RotationAxes axes = RotationAxes.MouseXAndY;
+	public global::MouseLook.RotationAxes axes = global::MouseLook.RotationAxes.MouseXAndY;
 	public float sensitivityX = 2f;
 	public float sensitivityY = 2f;
 	
@@ -82,7 +82,7 @@ public class FPSMouseLook : MonoBehaviour {
 						lastFingerId = -1;}
 					 else Fire_Btn = true;
 					
-					if (axes == RotationAxes.MouseX) {
+					if (axes == global::MouseLook.RotationAxes.MouseX) {
 					
 						 transform.Rotate (0,touch.deltaPosition.x * sensitivityX,0);				
 					}

@@ -1,0 +1,7 @@
+// Stand-in for the CN Controls plug-in's joystick base (not in the first commit): MouseLook only
+// declares a field of it, so it stays an empty MonoBehaviour.
+using UnityEngine;
+
+public class CNAbstractController : MonoBehaviour
+{
+}
