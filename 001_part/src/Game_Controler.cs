@@ -581,7 +581,7 @@ public class Game_Controler : MonoBehaviour {
 			 // request before it freezes.
 			 yield return new WaitForSeconds(1.1f);
 			 // Past the last mission the final screen is shown instead, and no reward is saved.
-			 if(currmission >= 29)
+			 if(currmission >= 30)
 			 {
 				//"Game Over"
 				isGameMissionEnd = true;
@@ -776,7 +776,7 @@ public class Game_Controler : MonoBehaviour {
 			Mobile_control._draw = true;
 			ControleCNC.SetActive(true);
 			Touch_controle.StopTouch = true;
-			if(soundchk == 1)
+			if(soundchk == 1 && SoundVal == 0)
 			{
 				source.Play();
 			}
