@@ -102,7 +102,12 @@ public static class Program
 		else if (type == typeof (Transform) || type == typeof (GameObject))
 		{
 			GameObject found = Host.Find (arg);
-			value = type == typeof (Transform) ? (object)found?.transform : found;
+			if (found == null)
+			{
+				Console.WriteLine ("No live object is named " + arg);
+				return;
+			}
+			value = type == typeof (Transform) ? (object)found.transform : found;
 		}
 		target.SendMessage (method, value);
 	}
