@@ -111,7 +111,7 @@ public class GameControllerAnimal : MonoBehaviour
 		} else if (!isOver) {
 			time_t -= Time.deltaTime;
 			
-			durationR = time_t;
+			durationR = Mathf.RoundToInt(time_t);
 			min = Mathf.Floor (durationR / 60); 
 			secs = durationR % 60;
 			

@@ -720,7 +720,7 @@ public class Game_Controler : MonoBehaviour {
 		    if(!isOver)
 		    {
 				time_t -= Time.deltaTime;	
-				durationR = time_t;
+				durationR = Mathf.RoundToInt(time_t);
 				// Splits the remaining seconds for display. 75.4 s gives min 1 and secs 15, drawn
 				// as "01:15".
 				min= Mathf.Floor(durationR / 60);
