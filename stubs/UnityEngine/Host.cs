@@ -130,8 +130,8 @@ namespace UnityEngine
 			Time.deltaTime = dt * Time.timeScale;
 			Time.clock += Time.deltaTime;
 			Time.realtimeSinceStartup += dt;
-			foreach (MonoBehaviour b in Running (false))
-				if (b.enabled && !b.destroyed && b.gameObject.live)
+			foreach (MonoBehaviour b in Scripts (false))
+				if (Ready (b))
 				{
 					b.started = true;
 					Call (b, "Start");
@@ -199,15 +199,23 @@ namespace UnityEngine
 				Frame (step);
 		}
 
-		static List<MonoBehaviour> Running (bool started)
+		/// <summary>The scripts ready as the phase begins; one that gets ready during it waits for the next frame.</summary>
+		static List<MonoBehaviour> Scripts (bool started)
 		{
-			return components.OfType<MonoBehaviour> ().Where (b => b.started == started && b.enabled && !b.destroyed && b.gameObject.live).ToList ();
+			return components.OfType<MonoBehaviour> ().Where (b => b.started == started && Ready (b)).ToList ();
 		}
 
+		/// <summary>Checked again at each call, as an earlier script of the phase may have changed it.</summary>
+		static bool Ready (MonoBehaviour b)
+		{
+			return b.enabled && !b.destroyed && b.gameObject.live;
+		}
+
+		/// <summary>The message to every started script; each OnGUI starts from the identity matrix.</summary>
 		static void Each (string message)
 		{
-			foreach (MonoBehaviour b in Running (true))
-				if (b.enabled && !b.destroyed && b.gameObject.live)
+			foreach (MonoBehaviour b in Scripts (true))
+				if (Ready (b))
 				{
 					GUI.matrix = Matrix4x4.identity;
 					Call (b, message);
@@ -248,7 +256,7 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static void Call (MonoBehaviour b, string name) { Invoke1 (b, Methods (b.GetType (), name).FirstOrDefault (m => m.GetParameters ().Length == 0), null); }
+		internal static void Call (MonoBehaviour b, string name) { Dispatch (b, Methods (b.GetType (), name).FirstOrDefault (m => m.GetParameters ().Length == 0), null); }
 
 		/// <summary>Calls the method of that name on every script of a live object; false when none has one.</summary>
 		internal static bool Send (GameObject g, string name, object value)
@@ -263,14 +271,14 @@ namespace UnityEngine
 				if (m != null && !b.destroyed)
 				{
 					received = true;
-					Invoke1 (b, m, m.GetParameters ().Length == 0 ? null : new[] { value });
+					Dispatch (b, m, m.GetParameters ().Length == 0 ? null : new[] { value });
 				}
 			}
 			return received;
 		}
 
 		/// <summary>A coroutine method starts as one; an exception is logged and the frame goes on.</summary>
-		static void Invoke1 (MonoBehaviour b, MethodInfo m, object[] args)
+		static void Dispatch (MonoBehaviour b, MethodInfo m, object[] args)
 		{
 			if (m == null)
 				return;
