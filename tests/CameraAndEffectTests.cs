@@ -143,6 +143,19 @@ public class CameraAndEffectTests
 		Assert.Equal (held, archer.eulerAngles.y, 0.1);
 	}
 
+	// C4's rule: on the MouseX axis a touch turns the yaw alone.
+	[Fact]
+	public void MouseLookOnTheMouseXAxisKeepsThePitch ()
+	{
+		StartArcherHunt ();
+		Transform archer = T ("Boyplayerposition");
+		archer.GetComponent<MouseLook> ().axes = MouseLook.RotationAxes.MouseX;
+		Host.Touch (300, 400, 40, 10);
+		Host.Wait (3);
+		Assert.Equal (220, archer.eulerAngles.y, 0.1);
+		Assert.Equal (0, archer.eulerAngles.x, 0.1);
+	}
+
 	// C5: FPSMouseLook in fx.
 	[Fact]
 	public void FPSMouseLookPitchesByTouch ()
