@@ -391,7 +391,7 @@ namespace UnityEngine
 						foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 							if (!f.IsDefined (typeof (NonSerializedAttribute)) && !f.IsInitOnly && (f.IsPublic || f.IsDefined (typeof (SerializeField))))
 								f.SetValue (pair.Value, Mapped (f.GetValue (from), map));
-			place?.Invoke (copy);
+			place (copy);
 			hold--;
 			Awaken (copy);
 			return (T)map[original];

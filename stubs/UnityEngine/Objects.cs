@@ -23,8 +23,6 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Object other && this == other; }
 		public override int GetHashCode () { return base.GetHashCode (); }
 
-		public static T Instantiate<T> (T original) where T : Object { return Host.Clone (original, null); }
-
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return Host.Clone (original, go => { go.transform.position = position; go.transform.rotation = rotation; });
@@ -139,7 +137,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T[] GetComponentsInChildren<T> () { return gameObject.GetComponentsInChildren<T> (); }
 
 		public Camera camera { get { return gameObject.camera; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
