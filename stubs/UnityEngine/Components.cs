@@ -15,7 +15,7 @@ namespace UnityEngine
 		/// <summary>The first live, enabled camera tagged MainCamera.</summary>
 		public static Camera main
 		{
-			get { return (Camera)Host.components.Find (c => c is Camera cam && cam.enabled && !cam.destroyed && cam.gameObject.live && cam.tag == "MainCamera"); }
+			get { return (Camera)Host.components.Find (c => c is Camera cam && Host.Ready (cam) && cam.tag == "MainCamera"); }
 		}
 
 		public Ray ScreenPointToRay (Vector3 position)
@@ -112,10 +112,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				for (Transform t = transform; t != null; t = t.parent)
-					if (t.gameObject.GetComponent<Rigidbody> ())
-						return t.gameObject.GetComponent<Rigidbody> ();
-				return null;
+				Rigidbody body = null;
+				for (Transform t = transform; t != null && !body; t = t.parent)
+					body = t.gameObject.GetComponent<Rigidbody> ();
+				return body;
 			}
 		}
 	}

@@ -206,7 +206,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Checked again at each call, as an earlier script of the phase may have changed it.</summary>
-		static bool Ready (MonoBehaviour b)
+		internal static bool Ready (Behaviour b)
 		{
 			return b.enabled && !b.destroyed && b.gameObject.live;
 		}
