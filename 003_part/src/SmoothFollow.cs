@@ -50,6 +50,7 @@ public class SmoothFollow : MonoBehaviour
         Quaternion currentRotation = Quaternion.Euler(0, target.eulerAngles.y + angle_, 0);
         transform.position = target.position;
         transform.position = transform.position - (currentRotation * Vector3.forward) * distance;
+        transform.rotation = currentRotation;
                 gameObject.camera.enabled = true;
         // The same array is reused to restore the cameras. Cameras tagged after this call are
         // never touched.

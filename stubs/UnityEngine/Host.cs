@@ -453,7 +453,7 @@ namespace UnityEngine
 			if (!File.Exists (file))
 				return;
 			foreach (string[] f in File.ReadAllLines (file).Select (l => l.Split (' ')).Where (f => f.Length == 3))
-				PlayerPrefs.values[f[1]] = f[0] == "float" ? float.Parse (f[2]) : int.Parse (f[2]);
+				PlayerPrefs.values[f[1]] = f[0] == "float" ? (object) float.Parse (f[2]) : int.Parse (f[2]);
 		}
 
 		public static void SavePrefs (string file)
