@@ -5,19 +5,6 @@ using Xunit;
 
 public class ArcherAndZombieTests
 {
-	static GameObject Live (string name)
-	{
-		return Host.Find (name);
-	}
-
-	static void StartHunt (int mission)
-	{
-		Game.Start ("animalGame_Scene", ("Value", mission), ("ArcherVal", 1));
-		Host.Wait (2.6f);
-		Game.Press ("StartBtn");
-		Host.Frame (Host.step);
-	}
-
 	static void StartZombies (int mission, int archer = 1)
 	{
 		Game.Start ("zombieGame_Scene", ("Value", mission), ("ArcherVal", archer));
@@ -59,9 +46,9 @@ public class ArcherAndZombieTests
 		Host.Load ("animalGame_Scene");
 		Host.Find ("playerPosi").transform.position = new Vector3 (4, 0, 2);
 		Host.Frame (Host.step);
-		Assert.True (Live ("EnvirmentObj1"));
-		Assert.Null (Live (other + "playerposition"));
-		Assert.Equal (new Vector3 (4, 0, 2), Live (archer + "playerposition").transform.position);
+		Assert.True (Host.Find ("EnvirmentObj1"));
+		Assert.Null (Host.Find (other + "playerposition"));
+		Assert.Equal (new Vector3 (4, 0, 2), Host.Find (archer + "playerposition").transform.position);
 		Assert.True (Game.Shows ("L O A D I N G . . ."));
 		Assert.True (Game.Shows ("02:33"));
 		Host.Wait (2.4f);
@@ -72,21 +59,21 @@ public class ArcherAndZombieTests
 		Game.Press ("StartBtn");
 		Host.Frame (Host.step);
 		Assert.False (Game.Shows ("Kill 3 BOAR"));
-		Assert.True (Live ("MoveControle") && Live ("Spawn_hit"));
+		Assert.True (Host.Find ("MoveControle") && Host.Find ("Spawn_hit"));
 		Host.Wait (Game.Get<GameControllerAnimal> ("Controller").time_t - 119.6f);
 		Assert.True (Game.Shows ("02:00"));
 		Host.Wait (119.5f);
 		Assert.False (Game.Shows ("GameoverImgBack"));
 		Host.Wait (0.2f);
 		Assert.True (Game.Shows ("GameoverImgBack"));
-		Assert.Null (Live ("MoveControle"));
+		Assert.Null (Host.Find ("MoveControle"));
 	}
 
 	// H2, and H3's single-kind mission.
 	[Fact]
 	public void ThrownArrowCountsTheAnimalAheadOnArrivalAndThreeKillsCompleteTheMission ()
 	{
-		StartHunt (0);
+		Game.StartArcherHunt (0);
 		Game.Send ("Boyplayerposition", "ThrowArrow");
 		Host.Frame (Host.step);
 		Camera arrowCam = Game.Get<Camera> ("arrowCam");
@@ -97,8 +84,8 @@ public class ArcherAndZombieTests
 		Host.Wait (0.2f);
 		Assert.True (Game.Shows ("1/3"));
 		Assert.False (arrowCam.enabled);
-		Assert.Equal ("BOAR_1(Clone)", Live ("arrow(Clone)").transform.parent.name);
-		Assert.Equal ("dead", Live ("BOAR_1(Clone)").tag);
+		Assert.Equal ("BOAR_1(Clone)", Host.Find ("arrow(Clone)").transform.parent.name);
+		Assert.Equal ("dead", Host.Find ("BOAR_1(Clone)").tag);
 		Kill ("BOAR_1(Clone)", "BOAR_1(Clone)");
 		Host.Wait (1.2f);
 		Assert.True (Game.Shows ("MissionComImgBack"));
@@ -109,30 +96,30 @@ public class ArcherAndZombieTests
 	[Fact]
 	public void NearHitCountsAtOnceAndADeadAnimalIsShotThrough ()
 	{
-		StartHunt (0);
-		GameObject boar = Live ("BOAR_1(Clone)");
+		Game.StartArcherHunt (0);
+		GameObject boar = Host.Find ("BOAR_1(Clone)");
 		// where its absent AI would have walked it
 		boar.transform.position = new Vector3 (0, 0, -3);
 		Game.Send ("Boyplayerposition", "ThrowArrow");
 		Host.Frame (Host.step);
 		Assert.True (Game.Shows ("1/3"));
-		Assert.Equal (boar.transform, Live ("arrow(Clone)").transform.parent);
+		Assert.Equal (boar.transform, Host.Find ("arrow(Clone)").transform.parent);
 		Assert.NotEqual (Vector3.zero, boar.GetComponent<Rigidbody> ().velocity);
 		Host.Wait (1.5f);
 		Assert.Single (Enemies ());
 		Game.Send ("Boyplayerposition", "ThrowArrow");
 		Host.Wait (7.5f);
 		Assert.True (Game.Shows ("1/3"));
-		Assert.True (Live ("arrow(Clone)").transform.position.z < -40);
+		Assert.True (Host.Find ("arrow(Clone)").transform.position.z < -40);
 		Host.Wait (0.6f);
-		Assert.Null (Live ("arrow(Clone)"));
+		Assert.Null (Host.Find ("arrow(Clone)"));
 	}
 
 	// H3: on a mixed mission only the named animals count, each name as often as it is listed.
 	[Fact]
 	public void MixedMissionCountsOnlyTheNamedAnimals ()
 	{
-		StartHunt (9);
+		Game.StartArcherHunt (9);
 		Game.Send ("Boyplayerposition", "ThrowArrow");
 		Host.Wait (0.7f);
 		Assert.True (Game.Shows ("1/4"));
@@ -168,18 +155,18 @@ public class ArcherAndZombieTests
 	[Fact]
 	public void HeadHitKillsTheArcherAndEndsTheGameAfterOneAndAHalfSeconds ()
 	{
-		StartHunt (0);
-		GameObject boy = Live ("Boyplayerposition");
+		Game.StartArcherHunt (0);
+		GameObject boy = Host.Find ("Boyplayerposition");
 		BoxCollider head = new GameObject ("head", typeof (BoxCollider)) { tag = "head" }.GetComponent<BoxCollider> ();
 		head.isTrigger = true;
 		head.transform.position = boy.transform.position + Vector3.up;
 		Host.Frame (Host.step);
-		Assert.True (Live ("BloodParticleObj(Clone)"));
+		Assert.True (Host.Find ("BloodParticleObj(Clone)"));
 		Assert.Equal (5, boy.GetComponent<Animator> ().GetInteger ("Action"));
 		Assert.False (boy.GetComponent<CharacterController> ().enabled);
 		Assert.Equal (1.4f, Game.Get<SmoothFollowPerson> ("cam").distance);
-		Assert.Null (Live ("MoveControle"));
-		Assert.Null (Live ("Spawn_hit"));
+		Assert.Null (Host.Find ("MoveControle"));
+		Assert.Null (Host.Find ("Spawn_hit"));
 		Assert.Contains (Host.oneShots, clip => clip.name == "ArcherHitsound");
 		Host.Wait (1.4f);
 		Assert.False (Game.Shows ("GameoverImgBack"));
@@ -191,8 +178,8 @@ public class ArcherAndZombieTests
 	[Fact]
 	public void ArcherAimsWalksFollowsAndKeepsItsTurn ()
 	{
-		StartHunt (0);
-		GameObject boy = Live ("Boyplayerposition");
+		Game.StartArcherHunt (0);
+		GameObject boy = Host.Find ("Boyplayerposition");
 		ArcherControll archer = boy.GetComponent<ArcherControll> ();
 		Animator anim = boy.GetComponent<Animator> ();
 		SmoothFollowPerson cam = Game.Get<SmoothFollowPerson> ("cam");
@@ -223,7 +210,7 @@ public class ArcherAndZombieTests
 	[Fact]
 	public void AnimalSpawnSendsItsHerdInOrderThenStops ()
 	{
-		StartHunt (9);
+		Game.StartArcherHunt (9);
 		Assert.Single (Enemies ());
 		Host.Wait (14);
 		Assert.DoesNotContain (Host.log, line => line.StartsWith ("Error"));
@@ -236,7 +223,7 @@ public class ArcherAndZombieTests
 	[Fact]
 	public void ArcherHuntPausesResumesRestartsAndGoesNextOrToTheMenu ()
 	{
-		StartHunt (0);
+		Game.StartArcherHunt (0);
 		Host.Key ("Escape");
 		Assert.True (Game.Shows ("PauseImgBack1"));
 		Assert.Equal (0f, Time.timeScale);
@@ -245,10 +232,10 @@ public class ArcherAndZombieTests
 		Game.Press ("PauseBtn");
 		Host.Frame (Host.step);
 		Assert.True (Game.Shows ("PauseImgBack1"));
-		Assert.Null (Live ("MoveControle"));
+		Assert.Null (Host.Find ("MoveControle"));
 		Game.Press ("ResumeBtn");
 		Host.Wait (1);
-		Assert.True (Live ("MoveControle"));
+		Assert.True (Host.Find ("MoveControle"));
 		Assert.True (Game.Shows ("02:29"));
 		Game.Press ("PauseBtn");
 		Host.Frame (Host.step);
@@ -278,19 +265,19 @@ public class ArcherAndZombieTests
 	public void ZombieModeStartsTheSavedArcherWithItsCameraAndHitButton (int archerVal, string archer)
 	{
 		Game.Start ("zombieGame_Scene", ("Value", 0), ("ArcherVal", archerVal));
-		Assert.True (Live ("EnvirmentObj0") && Live ("MissionArray0"));
-		Assert.True (Live (archer + "player"));
+		Assert.True (Host.Find ("EnvirmentObj0") && Host.Find ("MissionArray0"));
+		Assert.True (Host.Find (archer + "player"));
 		Assert.Single (GameObject.FindGameObjectsWithTag ("Player"));
 		Assert.Equal (archer + "Cam", Camera.main.name);
 		Assert.True (Game.Shows ("You Need To Kill:  6"));
 		Game.Press ("StartBtn");
 		Host.Frame (Host.step);
 		Assert.False (Game.Shows ("You Need To Kill:  6"));
-		Assert.True (Live ("MoveControle"));
+		Assert.True (Host.Find ("MoveControle"));
 		Game.Send ("Controller", "hitSpwan");
-		Assert.Null (Live ("Hit1"));
+		Assert.Null (Host.Find ("Hit1"));
 		Game.Send ("Controller", "hitSpwan12");
-		Assert.Equal (archer + "Cam", Live ("Hit1").transform.parent.name);
+		Assert.Equal (archer + "Cam", Host.Find ("Hit1").transform.parent.name);
 	}
 
 	// Z1: the kill target and the environment by mission.
@@ -305,7 +292,7 @@ public class ArcherAndZombieTests
 	{
 		Game.Start ("zombieGame_Scene", ("Value", mission));
 		Assert.True (Game.Shows ("You Need To Kill:  " + target));
-		Assert.True (Live ("EnvirmentObj" + environment) && Live ("MissionArray" + mission));
+		Assert.True (Host.Find ("EnvirmentObj" + environment) && Host.Find ("MissionArray" + mission));
 	}
 
 	// Z2: five at most on the field; past each wave limit a 4 s pause once the field is clear; none after target + 5.
@@ -338,7 +325,7 @@ public class ArcherAndZombieTests
 	{
 		StartZombies (0);
 		Host.Wait (1.1f);
-		GameObject zombie = Live ("male_z1(Clone)"), archer = Live ("Boy1player");
+		GameObject zombie = Host.Find ("male_z1(Clone)"), archer = Host.Find ("Boy1player");
 		Assert.InRange (zombie.transform.position.z, -15, -14.8f);
 		Assert.Contains (Host.oneShots, clip => clip.name == "ZombieSS");
 		Host.Wait (14);
@@ -346,7 +333,7 @@ public class ArcherAndZombieTests
 		Assert.Equal (1, zombie.GetComponent<Animator> ().GetInteger ("Action"));
 		Assert.Equal (5, archer.GetComponent<Animator> ().GetInteger ("Action"));
 		Assert.Equal (19, archer.GetComponent<ArcherControll> ().playerPower);
-		Assert.True (Live ("BloodParticleObj(Clone)"));
+		Assert.True (Host.Find ("BloodParticleObj(Clone)"));
 		Game.Send ("male_z1(Clone)", "ArrowHit");
 		Assert.False (zombie.GetComponent<Rigidbody> ().isKinematic);
 		Host.Wait (7.9f);
@@ -364,7 +351,7 @@ public class ArcherAndZombieTests
 	{
 		StartZombies (0);
 		Host.Wait (10);
-		Transform zombie = Live (kind).transform;
+		Transform zombie = Host.Find (kind).transform;
 		float z = zombie.position.z;
 		Host.Wait (1);
 		Assert.Equal (z + 1, zombie.position.z, 1);
@@ -406,9 +393,9 @@ public class ArcherAndZombieTests
 		StartZombies (0);
 		Game.Send ("Controller", "ragdoll");
 		Host.Wait (0.3f);
-		Assert.Null (Live ("Boy1Cam"));
-		Assert.Null (Live ("Hit1"));
-		Assert.Equal (Live ("Boy1player").transform, Game.Get<SmoothFollowPerson> ("CamBoy").target);
+		Assert.Null (Host.Find ("Boy1Cam"));
+		Assert.Null (Host.Find ("Hit1"));
+		Assert.Equal (Host.Find ("Boy1player").transform, Game.Get<SmoothFollowPerson> ("CamBoy").target);
 		Host.Wait (0.8f);
 		Assert.False (Game.Shows ("GameoverImgBack"));
 		Host.Wait (0.2f);
@@ -423,11 +410,11 @@ public class ArcherAndZombieTests
 		Host.Key ("Escape");
 		Host.Key ("Escape");
 		Assert.True (Game.Shows ("PauseImgBack2"));
-		Assert.Null (Live ("Hit1"));
+		Assert.Null (Host.Find ("Hit1"));
 		Game.Press ("ResumeBtn");
 		Host.Frame (Host.step);
 		Assert.False (Game.Shows ("PauseImgBack2"));
-		Assert.True (Live ("Hit1"));
+		Assert.True (Host.Find ("Hit1"));
 		Game.Press ("PauseBtn");
 		Host.Frame (Host.step);
 		Game.Press ("RestartBtn");
@@ -440,7 +427,7 @@ public class ArcherAndZombieTests
 		Game.Press ("NextBtn");
 		Host.Frame (Host.step);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Value"));
-		Assert.True (Live ("MissionArray1"));
+		Assert.True (Host.Find ("MissionArray1"));
 		Game.Press ("MainMenuBtn");
 		Assert.Equal ("MainScene", Host.missingScene);
 	}

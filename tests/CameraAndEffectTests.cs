@@ -29,20 +29,13 @@ public class CameraAndEffectTests
 		return GameObject.FindGameObjectsWithTag ("Untagged").Count (g => g.name == name);
 	}
 
-	static void StartArcherHunt (int value = 3)
-	{
-		Game.Start ("animalGame_Scene", ("ArcherVal", 1), ("Value", value));
-		Host.Wait (2.6f);
-		Game.Press ("StartBtn");
-	}
-
 	// C1: SmoothFollowPerson in the archer hunt.
 	[Fact]
 	public void FollowPersonCameraTakesEachMessagesDistanceTargetAndFarPlane ()
 	{
 		foreach ((int value, float far) in new[] { (0, 110f), (3, 200f) })
 		{
-			StartArcherHunt (value);
+			Game.StartArcherHunt (value);
 			Assert.Equal (far, Game.Get<Camera> ("cam").far);
 		}
 		Transform cam = T ("cam"), archer = T ("Boyplayerposition"), spawner = T ("MissionArray3");
@@ -71,7 +64,7 @@ public class CameraAndEffectTests
 	[Fact]
 	public void FollowCameraOrbitsTheArcherInSlowMotionThenFollowsTheSetTarget ()
 	{
-		StartArcherHunt ();
+		Game.StartArcherHunt (3);
 		Transform follow = T ("cam_follow"), archer = T ("Boyplayerposition"), spawner = T ("MissionArray3");
 		Game.Send ("cam_follow", "SetFollowTarget", archer);
 		Assert.Equal (0.3f, Time.timeScale);
@@ -100,7 +93,7 @@ public class CameraAndEffectTests
 	[InlineData (10.8f, true)]
 	public void FollowCameraGivesTheViewBackAfterThreeSecondsOfGameTime (float seconds, bool back)
 	{
-		StartArcherHunt ();
+		Game.StartArcherHunt (3);
 		Game.Send ("cam_follow", "SetFollowTarget", T ("Boyplayerposition"));
 		Host.Wait (seconds);
 		Assert.Equal (back, Game.Get<Camera> ("cam").enabled);
@@ -127,7 +120,7 @@ public class CameraAndEffectTests
 	[Fact]
 	public void MouseLookTurnsTheArcherByTouchAndRotationYSameHoldsTheHeading ()
 	{
-		StartArcherHunt ();
+		Game.StartArcherHunt (3);
 		Transform archer = T ("Boyplayerposition");
 		Host.Touch (300, 400, 40, 10);
 		Host.Wait (3);
@@ -149,7 +142,7 @@ public class CameraAndEffectTests
 	[Fact]
 	public void MouseLookOnTheMouseXAxisKeepsThePitch ()
 	{
-		StartArcherHunt ();
+		Game.StartArcherHunt (3);
 		Transform archer = T ("Boyplayerposition");
 		archer.GetComponent<MouseLook> ().axes = MouseLook.RotationAxes.MouseX;
 		Host.Touch (300, 400, 40, 10);

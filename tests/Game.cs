@@ -18,6 +18,15 @@ static class Game
 		Host.Frame (Host.step);
 	}
 
+	/// <summary>The archer hunt at that mission with the boy, past the objective's Start.</summary>
+	public static void StartArcherHunt (int mission)
+	{
+		Start ("animalGame_Scene", ("Value", mission), ("ArcherVal", 1));
+		Host.Wait (2.6f);
+		Press ("StartBtn");
+		Host.Frame (Host.step);
+	}
+
 	/// <summary>Whether the last frame's GUI drew this text, style or texture.</summary>
 	public static bool Shows (string textOrName)
 	{
