@@ -4,6 +4,7 @@
 // keep their fields.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -178,12 +179,9 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.PositiveInfinity };
 			Vector3 d = direction.normalized;
-			foreach (Component c in Host.components.ToArray ())
-			{
-				if (c is Collider box && box.live && (layerMask & 1 << box.gameObject.layer) != 0 && Enters (box, origin, d, out float t)
-				    && t <= maxDistance && t < hitInfo.distance)
+			foreach (Collider box in Host.components.OfType<Collider> ())
+				if (box.live && (layerMask & 1 << box.gameObject.layer) != 0 && Enters (box, origin, d, out float t) && t <= maxDistance && t < hitInfo.distance)
 					hitInfo = new RaycastHit { collider = box, point = origin + d * t, distance = t };
-			}
 			return hitInfo.collider != null;
 		}
 
