@@ -239,6 +239,11 @@ public class ArcherAndZombieTests
 		Assert.True (Game.Shows ("02:29"));
 		Game.Press ("PauseBtn");
 		Host.Frame (Host.step);
+		Host.Key ("Escape");
+		Host.Wait (1);
+		Assert.True (Host.Find ("MoveControle") && Game.Shows ("02:28"));
+		Game.Press ("PauseBtn");
+		Host.Frame (Host.step);
 		Game.Press ("RestartBtn");
 		Host.Frame (Host.step);
 		Assert.True (Game.Shows ("02:33") && Game.Shows ("L O A D I N G . . ."));
@@ -432,20 +437,39 @@ public class ArcherAndZombieTests
 		Assert.Equal ("MainScene", Host.missingScene);
 	}
 
-	// H3, Z4: winning the 25th mission shows the end screen and saves no progress.
+	// Z5: the menu button of the pause and game-over screens sets the time running before it leaves.
 	[Theory]
-	[InlineData ("animalGame_Scene", "hitAiName", 12)]
-	[InlineData ("zombieGame_Scene", "countEnemeyDie", 35)]
-	public void TheTwentyFifthWinEndsTheGame (string scene, string kill, int count)
+	[InlineData ("PauseBtn")]
+	[InlineData ("ragdoll")]
+	public void ZombieMenuButtonOfPauseAndGameOverSetsTimeRunning (string how)
 	{
-		Game.Start (scene, ("Value", 24), ("ArcherVal", 1), ("Misscomplete", 24));
+		StartZombies (0);
+		if (how == "PauseBtn")
+			Game.Press (how);
+		else
+			Game.Send ("Controller", how);
+		Host.Wait (1.2f);
+		Game.Press ("MainMenuBtn");
+		Assert.True (Host.missingScene == "MainScene" && Time.timeScale == 1);
+	}
+
+	// H3, Z4: winning the 25th mission shows the end screen and saves no progress; winning an
+	// earlier mission again leaves the progress as it is.
+	[Theory]
+	[InlineData ("animalGame_Scene", "hitAiName", 24, 12, true)]
+	[InlineData ("zombieGame_Scene", "countEnemeyDie", 24, 35, true)]
+	[InlineData ("animalGame_Scene", "hitAiName", 0, 3, false)]
+	[InlineData ("zombieGame_Scene", "countEnemeyDie", 0, 6, false)]
+	public void TheTwentyFifthWinEndsTheGameAndAReplayedWinKeepsTheProgress (string scene, string kill, int mission, int count, bool end)
+	{
+		Game.Start (scene, ("Value", mission), ("ArcherVal", 1), ("Misscomplete", 24));
 		Host.Wait (2.6f);
 		Game.Press ("StartBtn");
 		for (int n = 0; n < count; n++)
 			Game.Send ("Controller", kill, "LION_1_(Clone)");
 		Host.Wait (1.2f);
-		Assert.True (Game.Shows ("GameMissionEndImg"));
-		Assert.False (Game.Shows ("MissionComImgBack"));
+		Assert.Equal (end, Game.Shows ("GameMissionEndImg"));
+		Assert.Equal (!end, Game.Shows ("MissionComImgBack"));
 		Assert.Equal (24, PlayerPrefs.GetInt ("Misscomplete"));
 	}
 }

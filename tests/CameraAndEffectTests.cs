@@ -153,12 +153,12 @@ public class CameraAndEffectTests
 
 	// C5: FPSMouseLook in fx.
 	[Fact]
-	public void FPSMouseLookPitchesByTouch ()
+	public void FPSMouseLookPitchesAndTurnsByTouch ()
 	{
 		Game.Start ("fx");
 		Host.Touch (640, 400, 30, 10);
 		Assert.Equal (340, T ("FPSMouseLook").localEulerAngles.x, 0.01);
-		Assert.Equal (0, T ("FPSMouseLook").localEulerAngles.y, 0.01);
+		Assert.Equal (60, T ("FPSMouseLook").localEulerAngles.y, 0.01);
 	}
 
 	// C5's rule: the pitch is kept within 80 degrees, so a turn back starts from the limit.

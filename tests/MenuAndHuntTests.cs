@@ -237,6 +237,7 @@ public class MenuAndHuntTests
 	[InlineData (13, "head lung", "Cash Reward = 1200")]
 	[InlineData (13, "lung lung", "Wrong Shot")]
 	[InlineData (16, "EnemyBody head EnemyBody", "Wrong Shot")]
+	[InlineData (17, "EnemyBody lung", "Wrong Shot")]
 	[InlineData (27, "lung heart lung", "Cash Reward = 9000")]
 	[InlineData (28, "heart lung", "Wrong Shot")]
 	[InlineData (3, "head EnemyBody", "Wrong Gun", true)]
@@ -291,7 +292,7 @@ public class MenuAndHuntTests
 	{
 		Game.Start ("Fps_AnimalHun", ("reward", 321));
 		Host.Wait (4.6f);
-		foreach ((string pause, string resume) in new[] { ("Escape", "ResumeBtn"), ("PauseBtn", "ResumeBtn") })
+		foreach ((string pause, string resume) in new[] { ("Escape", "ResumeBtn"), ("PauseBtn", "ResumeBtn"), ("PauseBtn", "Escape") })
 		{
 			Use (pause);
 			string at = Clock ();
@@ -353,8 +354,10 @@ public class MenuAndHuntTests
 		Assert.True (!Host.Find ("Animal") && Game.Shows ("Target Miss") && Clock () != "00:00");
 	}
 
-	[Fact]
-	public void AnimalFreezesAtSlowMotionPausesAFrameWhenStoppedAndHaltsForAFriend ()
+	[Theory]
+	[InlineData ("StopEveryThing")]
+	[InlineData ("StopEveryThingdost")]
+	public void AnimalFreezesAtSlowMotionAndHaltsWhenStopped (string stop)
 	{
 		Game.Start ("Fps_AnimalHun");
 		Animal_AI ai = Game.Get<Animal_AI> ("Animal");
@@ -363,12 +366,9 @@ public class MenuAndHuntTests
 		Host.Wait (1);
 		Assert.True (ai.anim.speed == 0 && Vector3.Distance (at, ai.transform.position) == 0);
 		Time.timeScale = 1;
-		Game.Send ("Animal", "StopEveryThing");
-		Host.Wait (0.02f);
-		Assert.True (ai.anim.speed == 0 && Vector3.Distance (at, ai.transform.position) == 0);
 		Host.Wait (0.02f);
 		Assert.True (ai.anim.speed == 1 && Vector3.Distance (at, ai.transform.position) > 0);
-		Game.Send ("Animal", "StopEveryThingdost");
+		Game.Send ("Animal", stop);
 		at = ai.transform.position;
 		Host.Wait (1);
 		Assert.True (ai.anim.speed == 0 && Vector3.Distance (at, ai.transform.position) == 0);

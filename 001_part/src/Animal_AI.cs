@@ -168,7 +168,6 @@ public class Animal_AI : MonoBehaviour
 
 		if (gameOver) 
 		{
-			gameOver = false;
 			return;
 		}
 		// Only a timeScale of exactly 0.3f freezes the animator and skips movement.

@@ -104,7 +104,7 @@ public class AutoDestroy : MonoBehaviour
                 target_ = true;
                 if (hit.collider.gameObject.GetComponent<Rigidbody>())
                 {
-                    Instantiate(BloodParticle, new Vector3(point_des.x, point_des.y - 1, point_des.z), Quaternion.identity);
+                    Instantiate(BloodParticle, new Vector3(hit.point.x, hit.point.y - 1, hit.point.z), Quaternion.identity);
                     Vector3 forward_dir = transform.TransformDirection(Vector3.forward);
                     hit.rigidbody.AddForceAtPosition(forward_dir * 8000, hit.point);
                 }

@@ -183,7 +183,7 @@ public class GameController:MonoBehaviour {
 	void Update () {
 		
 		
-		if(Input.GetKeyUp(KeyCode.Escape)&& !isgameOver && !ismissionComp && !ismissionTarget && !ispause && !isloading)
+		if(Input.GetKeyUp(KeyCode.Escape)&& !isgameOver && !ismissionComp && !ismissionTarget && !ispause && !isloading && !isGameMissionEnd)
 		{
 			ControlMoveF();
 			ispause = true;
@@ -307,7 +307,8 @@ public class GameController:MonoBehaviour {
 		isWon = true;
 		int currmission = PlayerPrefs.GetInt("Misscomplete");
 		
-		currmission +=1;
+		if(currmission == missionVal)
+			currmission +=1;
 		yield return new WaitForSeconds(0.8f);
 		
 		if(currmission>=25 && missionVal>=24)
@@ -452,6 +453,7 @@ public class GameController:MonoBehaviour {
 		if(GUI.Button(new Rect(500,350,270,87), string.Empty,MainMenuBtn))
 		{
 			isloading = true;
+			Time.timeScale = 1;
 			Application.LoadLevel("MainScene");
 			// main menu
 		}
@@ -484,6 +486,7 @@ public class GameController:MonoBehaviour {
 			
 		if(GUI.Button(new Rect(500,580,270,87), string.Empty,MainMenuBtn))
 			{		
+				Time.timeScale = 1;
 				Application.LoadLevel("MainScene");
 			// main menu
 			}

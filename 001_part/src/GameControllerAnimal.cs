@@ -88,7 +88,7 @@ public class GameControllerAnimal : MonoBehaviour
 	}
 	void Update ()
 	{
-		if (Input.GetKeyUp (KeyCode.Escape)  && !isgameOver && !ismissionComp && !ismissionTarget && !isloading) {
+		if (Input.GetKeyUp (KeyCode.Escape)  && !isgameOver && !ismissionComp && !ismissionTarget && !isloading && !isGameMissionEnd) {
 			if (!ispause) {
 				ispause = true;
 				ispausebtn=true;
@@ -96,6 +96,8 @@ public class GameControllerAnimal : MonoBehaviour
 			} else {
 				ispause = false;
 				ispausebtn=false;
+				isOver=false;
+				ControlMoveT();
 				Time.timeScale = 1;
 			}	
 		}
@@ -336,7 +338,9 @@ public class GameControllerAnimal : MonoBehaviour
 		isWon = true;
 
 		int currmission = PlayerPrefs.GetInt ("Misscomplete");
-		currmission = currmission + 1;
+		if (currmission == missionVal) {
+			currmission = currmission + 1;
+		}
 		yield return new WaitForSeconds (1.1f);
 
 		if (currmission >= 25) {

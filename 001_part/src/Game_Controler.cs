@@ -332,7 +332,7 @@ public class Game_Controler : MonoBehaviour {
 					targetAnimalName="Two Wolf with LUNG Shots.";
 					killLoop = 2;
 					Body_shotVal = 1;
-					enemy_body = true;
+					enemy_body = false;
 					diffAnimal = true;
 					mission_reward = 1500;
 			}
@@ -682,9 +682,9 @@ public class Game_Controler : MonoBehaviour {
 			}
 			if(Input.GetKeyUp(KeyCode.Escape))
 			{
-				// Escape only toggles pause while no loading, objective, game-over or
-				// mission-complete screen is up.
-				if(!isgameOver && !ismissionComp && !ismissionTarget && !isloading)
+				// Escape only toggles pause while no loading, objective, game-over,
+				// mission-complete or final screen is up.
+				if(!isgameOver && !ismissionComp && !ismissionTarget && !isloading && !isGameMissionEnd)
 				{
 				if(!ispause)
 				{
@@ -699,6 +699,7 @@ public class Game_Controler : MonoBehaviour {
 					Controle_true(); 
 					ispause = false;
 					ispausebtn = false;
+					isOver = false;
 					Time.timeScale = 1;
 					}
 				}
@@ -707,7 +708,7 @@ public class Game_Controler : MonoBehaviour {
 			if(isgameOver)
 				return;
 			// isOver makes this fire once. The pause button also sets isOver, which stops the
-			// countdown until Resume clears it.
+			// countdown until Resume or Escape clears it.
 			if(time_t <= 0 && !isOver)
 			{
 				

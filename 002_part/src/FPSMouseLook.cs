@@ -48,6 +48,7 @@ public class FPSMouseLook : MonoBehaviour {
 		if (Time.timeScale == 0)
 			return;
 		
+		tapTimeWindow -= Time.deltaTime;
 		MouseLook();
 	}
 
@@ -91,7 +92,10 @@ public class FPSMouseLook : MonoBehaviour {
 						rotationY += touch.deltaPosition.y * sensitivityY;
 						
                         rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
-						transform.localEulerAngles = new Vector3(-rotationY, transform.localEulerAngles.y , 0);
+						rotationX = transform.localEulerAngles.y;
+						if (axes == global::MouseLook.RotationAxes.MouseXAndY)
+							rotationX += touch.deltaPosition.x * sensitivityX;
+						transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
 						
 					}
 				}

@@ -9,9 +9,10 @@ public class ZN_GetRandomTexture : MonoBehaviour
 
 	public void Awake()
 	{
-		// Maps to an index from 0 to n-1. With n = 4 and value 0.6, ceil(2.4) - 1 = 2.
+		// Maps to an index from 0 to n-1. With n = 4 and value 0.6, ceil(2.4) - 1 = 2; a value of
+		// exactly 0 takes index 0.
 		rndNr = Mathf.Ceil(Random.value * textures.Length);
-		rndNr -= 1f;
+		rndNr = Mathf.Max(rndNr - 1f, 0f);
 		GetComponent<Renderer>().material.mainTexture = textures[(int)rndNr];
 	}
 
