@@ -1,5 +1,5 @@
-extern alias part1;
-extern alias part2;
+extern alias gameScripts;
+extern alias effectScripts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -129,7 +129,7 @@ public static class Scenes
 		game.arrowCam.camera.enabled = false;
 		game.EnvirmentObj = Inactive ("EnvirmentObj", 3);
 		game.MoveControle = Off (Make ("MoveControle"));
-		part1::AutoDestroy arrow = Host.Prefab (Make ("arrow", typeof (part1::AutoDestroy), typeof (TrailRenderer))).GetComponent<part1::AutoDestroy> ();
+		gameScripts::AutoDestroy arrow = Host.Prefab (Make ("arrow", typeof (gameScripts::AutoDestroy), typeof (TrailRenderer))).GetComponent<gameScripts::AutoDestroy> ();
 		arrow.BloodParticle = Host.Prefab (Make ("BloodParticle"));
 		GameObject blood = Host.Prefab (Make ("BloodParticleObj"));
 		ArcherControll[] archers = { Archer ("Boyplayerposition", null, arrow.gameObject, blood), Archer ("Girlplayerposition", null, arrow.gameObject, blood) };
@@ -159,7 +159,7 @@ public static class Scenes
 		}
 	}
 
-	/// <summary>The archer hunt's animal: its AI is not in the first commit, so it stands where it is spawned.</summary>
+	/// <summary>The archer hunt's animal: its AI is not in these scripts, so it stands where it is spawned.</summary>
 	static GameObject Animal (Dictionary<string, GameObject> animals, string name)
 	{
 		if (!animals.ContainsKey (name))
@@ -249,9 +249,9 @@ public static class Scenes
 		Box<CharacterController> (player, 1, 2, 1, 1);
 		ZN_Raycast raycast = Make ("ZN_Raycast", typeof (ZN_Raycast)).GetComponent<ZN_Raycast> ();
 		raycast.moveThis = player;
-		GameObject shot = Host.Prefab (Make ("shot", typeof (part2::AutoDestroy)));
-		shot.GetComponent<part2::AutoDestroy> ().time = 5;
-		shot.GetComponent<part2::AutoDestroy> ().myLayerMask = Physics.DefaultRaycastLayers;
+		GameObject shot = Host.Prefab (Make ("shot", typeof (effectScripts::AutoDestroy)));
+		shot.GetComponent<effectScripts::AutoDestroy> ().time = 5;
+		shot.GetComponent<effectScripts::AutoDestroy> ().myLayerMask = Physics.DefaultRaycastLayers;
 		raycast.createThis = new[] { shot };
 		raycast.explosion = Host.Prefab (Make ("explosion"));
 		GameObject hint = At (Make ("hint", Make ("ControlsTutorial", typeof (ControlsTutorial)).transform, "Untagged", typeof (HintManagement)), -10, 0, 0);

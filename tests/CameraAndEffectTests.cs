@@ -1,4 +1,4 @@
-extern alias part2;
+extern alias effectScripts;
 using System;
 using System.Linq;
 using System.Reflection;
@@ -202,7 +202,7 @@ public class CameraAndEffectTests
 		Assert.Equal (new[] { 2, 2 }, new[] { Count ("shot(Clone)"), Count ("explosion(Clone)") });
 	}
 
-	// X2: AutoDestroy of 002, the shot that ZN_Raycast spawns.
+	// X2: AutoDestroy of Effects, the shot that ZN_Raycast spawns.
 	[Theory]
 	[InlineData ("Untagged", true)]
 	[InlineData ("enemy", false)]
@@ -211,7 +211,7 @@ public class CameraAndEffectTests
 		Game.Start ("fx");
 		T ("wall").gameObject.tag = wallTag;
 		Host.Click (294, 400);
-		Transform shot = Game.Get<part2::AutoDestroy> ("shot(Clone)").transform;
+		Transform shot = Game.Get<effectScripts::AutoDestroy> ("shot(Clone)").transform;
 		Host.Wait (1);
 		Assert.Equal (4, shot.position.z, 0.05);
 		Host.Wait (3.9f);

@@ -1,4 +1,4 @@
-// Stand-in for the ad plug-in (not in the first commit): it logs each request and shows no ad.
+// Stand-in for the ad plug-in (not in these scripts): it logs each request and shows no ad.
 using UnityEngine;
 
 public class AdPlugin : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stand-in for the CN Controls plug-in's joystick base (not in the first commit): MouseLook only
+// Stand-in for the CN Controls plug-in's joystick base (not in these scripts): MouseLook only
 // declares a field of it, so it stays an empty MonoBehaviour.
 using UnityEngine;
 
