@@ -34,7 +34,6 @@ public class ArcherAndZombieTests
 		Host.Frame (Host.step);
 	}
 
-	// H1
 	[Theory]
 	[InlineData (1, "Boy", "Girl")]
 	[InlineData (0, "Girl", "Boy")]
@@ -69,7 +68,7 @@ public class ArcherAndZombieTests
 		Assert.Null (Host.Find ("MoveControle"));
 	}
 
-	// H2, and H3's single-kind mission.
+	// A shot, and a mission of a single kind of animal.
 	[Fact]
 	public void ThrownArrowCountsTheAnimalAheadOnArrivalAndThreeKillsCompleteTheMission ()
 	{
@@ -92,7 +91,7 @@ public class ArcherAndZombieTests
 		Assert.Equal (1, PlayerPrefs.GetInt ("Misscomplete"));
 	}
 
-	// H2: a near hit counts at once and sticks; an arrow whose ray meets a dead root flies on and goes after 8 s.
+	// A near hit counts at once and sticks; an arrow whose ray meets a dead root flies on and goes after 8 s.
 	[Fact]
 	public void NearHitCountsAtOnceAndADeadAnimalIsShotThrough ()
 	{
@@ -115,7 +114,7 @@ public class ArcherAndZombieTests
 		Assert.Null (Host.Find ("arrow(Clone)"));
 	}
 
-	// H3: on a mixed mission only the named animals count, each name as often as it is listed.
+	// On a mixed mission only the named animals count, each name as often as it is listed.
 	[Fact]
 	public void MixedMissionCountsOnlyTheNamedAnimals ()
 	{
@@ -131,7 +130,7 @@ public class ArcherAndZombieTests
 		Assert.True (Game.Shows ("MissionComImgBack"));
 	}
 
-	// H3: every mission's objective names as many animals as it counts, and killing its herd wins it.
+	// Every mission's objective names as many animals as it counts, and killing its herd wins it.
 	[Fact]
 	public void EachMissionIsWonByKillingTheHerdItsObjectiveNames ()
 	{
@@ -151,7 +150,7 @@ public class ArcherAndZombieTests
 		}
 	}
 
-	// H4: a head-tagged trigger (an attacking animal's head) reaching the archer.
+	// A head-tagged trigger (an attacking animal's head) reaching the archer.
 	[Fact]
 	public void HeadHitKillsTheArcherAndEndsTheGameAfterOneAndAHalfSeconds ()
 	{
@@ -174,7 +173,7 @@ public class ArcherAndZombieTests
 		Assert.True (Game.Shows ("GameoverImgBack"));
 	}
 
-	// H4: aim and walk modes with their cameras, the follow camera in slow motion, rotationYSame.
+	// Aim and walk modes with their cameras, the follow camera in slow motion, rotationYSame.
 	[Fact]
 	public void ArcherAimsWalksFollowsAndKeepsItsTurn ()
 	{
@@ -206,7 +205,6 @@ public class ArcherAndZombieTests
 		Assert.Equal (90, boy.transform.eulerAngles.y, 1);
 	}
 
-	// H5
 	[Fact]
 	public void AnimalSpawnSendsItsHerdInOrderThenStops ()
 	{
@@ -219,7 +217,6 @@ public class ArcherAndZombieTests
 		Assert.All (herd, g => Assert.Equal (new Vector3 (0, 0, -10), g.transform.position));
 	}
 
-	// H6
 	[Fact]
 	public void ArcherHuntPausesResumesRestartsAndGoesNextOrToTheMenu ()
 	{
@@ -263,7 +260,6 @@ public class ArcherAndZombieTests
 		Assert.Equal ("MainScene_animal", Host.missingScene);
 	}
 
-	// Z1
 	[Theory]
 	[InlineData (1, "Boy1")]
 	[InlineData (2, "Girl1")]
@@ -285,7 +281,7 @@ public class ArcherAndZombieTests
 		Assert.Equal (archer + "Cam", Host.Find ("Hit1").transform.parent.name);
 	}
 
-	// Z1: the kill target and the environment by mission.
+	// The zombie mode's kill target and the environment by mission.
 	[Theory]
 	[InlineData (2, 6, 1)]
 	[InlineData (3, 10, 0)]
@@ -300,7 +296,7 @@ public class ArcherAndZombieTests
 		Assert.True (Host.Find ("EnvirmentObj" + environment) && Host.Find ("MissionArray" + mission));
 	}
 
-	// Z2: five at most on the field; past each wave limit a 4 s pause once the field is clear; none after target + 5.
+	// Five at most on the field; past each wave limit a 4 s pause once the field is clear; none after target + 5.
 	[Fact]
 	public void WavesPauseUntilTheFieldIsClearAndStopAfterTargetPlusFive ()
 	{
@@ -324,7 +320,7 @@ public class ArcherAndZombieTests
 		Assert.Equal (11, game.total_count);
 	}
 
-	// Z3, and H4's Arm hit: a zombie walks to the archer, attacks, and goes 8 s after an arrow.
+	// A zombie walks to the archer, attacks, its Arm hit fells the archer, and it goes 8 s after an arrow.
 	[Fact]
 	public void ZombieChasesAttacksAndGoesEightSecondsAfterAnArrow ()
 	{
@@ -347,7 +343,7 @@ public class ArcherAndZombieTests
 		Assert.False (zombie);
 	}
 
-	// Z3: each kind chases, slows, freezes in the follow camera's slow motion or not, and goes after its time.
+	// Each kind chases, slows, freezes in the follow camera's slow motion or not, and goes after its time.
 	[Theory]
 	[InlineData ("male_z1(Clone)", true, 0.2f, 8)]
 	[InlineData ("female_N3(Clone)", true, 0.2f, 8)]
@@ -377,7 +373,7 @@ public class ArcherAndZombieTests
 		Assert.False (zombie);
 	}
 
-	// Z4: the absent archer and arrow scripts' messages to the controller.
+	// The absent archer and arrow scripts' messages to the controller.
 	[Fact]
 	public void ControllerMessagesLowerThePowerCountKillsAndEndInDeath ()
 	{
@@ -407,7 +403,6 @@ public class ArcherAndZombieTests
 		Assert.True (Game.Shows ("GameoverImgBack"));
 	}
 
-	// Z5
 	[Fact]
 	public void ZombieModePausesResumesRestartsAndGoesNextOrToTheMenu ()
 	{
@@ -437,7 +432,7 @@ public class ArcherAndZombieTests
 		Assert.Equal ("MainScene", Host.missingScene);
 	}
 
-	// Z5: the menu button of the pause and game-over screens sets the time running before it leaves.
+	// The zombie mode's menu button of the pause and game-over screens sets the time running before it leaves.
 	[Theory]
 	[InlineData ("PauseBtn")]
 	[InlineData ("ragdoll")]
@@ -453,8 +448,8 @@ public class ArcherAndZombieTests
 		Assert.True (Host.missingScene == "MainScene" && Time.timeScale == 1);
 	}
 
-	// H3, Z4: winning the 25th mission shows the end screen and saves no progress; winning an
-	// earlier mission again leaves the progress as it is.
+	// In both archer modes, winning the 25th mission shows the end screen and saves no progress;
+	// winning an earlier mission again leaves the progress as it is.
 	[Theory]
 	[InlineData ("animalGame_Scene", "hitAiName", 24, 12, true)]
 	[InlineData ("zombieGame_Scene", "countEnemeyDie", 24, 35, true)]

@@ -29,7 +29,7 @@ public class CameraAndEffectTests
 		return GameObject.FindGameObjectsWithTag ("Untagged").Count (g => g.name == name);
 	}
 
-	// C1: SmoothFollowPerson in the archer hunt.
+	// SmoothFollowPerson in the archer hunt.
 	[Fact]
 	public void FollowPersonCameraTakesEachMessagesDistanceTargetAndFarPlane ()
 	{
@@ -60,7 +60,7 @@ public class CameraAndEffectTests
 		Assert.True (Faces (cam, archer));
 	}
 
-	// C2: SmoothFollow, sent SetFollowTarget and SetTarget as the absent arrow script would.
+	// SmoothFollow, sent SetFollowTarget and SetTarget as the absent arrow script would.
 	[Fact]
 	public void FollowCameraOrbitsTheArcherInSlowMotionThenFollowsTheSetTarget ()
 	{
@@ -87,7 +87,7 @@ public class CameraAndEffectTests
 		Assert.True (Faces (follow, spawner));
 	}
 
-	// C2's rule: the view comes back after 0.2 + 3 s of game time, 10.67 s at timeScale 0.3.
+	// SmoothFollow's orbit: the view comes back after 0.2 + 3 s of game time, 10.67 s at timeScale 0.3.
 	[Theory]
 	[InlineData (10.5f, false)]
 	[InlineData (10.8f, true)]
@@ -101,7 +101,7 @@ public class CameraAndEffectTests
 		Assert.Equal (back ? 1 : 0.3f, Time.timeScale);
 	}
 
-	// C3: SmoothLookAt in fx.
+	// SmoothLookAt in fx.
 	[Fact]
 	public void SmoothLookAtTurnsToThePlayerGraduallyOrAtOnce ()
 	{
@@ -116,7 +116,7 @@ public class CameraAndEffectTests
 		Assert.True (Faces (look, player));
 	}
 
-	// C4: MouseLook hands its touch angles to FPSController.
+	// MouseLook hands its touch angles to FPSController.
 	[Fact]
 	public void MouseLookTurnsTheArcherByTouchAndRotationYSameHoldsTheHeading ()
 	{
@@ -138,7 +138,7 @@ public class CameraAndEffectTests
 		Assert.Equal (held, archer.eulerAngles.y, 0.1);
 	}
 
-	// C4's rule: on the MouseX axis a touch turns the yaw alone.
+	// MouseLook: on the MouseX axis a touch turns the yaw alone.
 	[Fact]
 	public void MouseLookOnTheMouseXAxisKeepsThePitch ()
 	{
@@ -151,7 +151,7 @@ public class CameraAndEffectTests
 		Assert.Equal (0, archer.eulerAngles.x, 0.1);
 	}
 
-	// C5: FPSMouseLook in fx.
+	// FPSMouseLook in fx.
 	[Fact]
 	public void FPSMouseLookPitchesAndTurnsByTouch ()
 	{
@@ -161,7 +161,7 @@ public class CameraAndEffectTests
 		Assert.Equal (60, T ("FPSMouseLook").localEulerAngles.y, 0.01);
 	}
 
-	// C5's rule: the pitch is kept within 80 degrees, so a turn back starts from the limit.
+	// FPSMouseLook: the pitch is kept within 80 degrees, so a turn back starts from the limit.
 	[Theory]
 	[InlineData (100f, 280f, -30f, 340f)]
 	[InlineData (-100f, 80f, 30f, 20f)]
@@ -175,7 +175,7 @@ public class CameraAndEffectTests
 		Assert.Equal (pitch, look.localEulerAngles.x, 0.01);
 	}
 
-	// C6: cam_rotate and GameObjectRotate in fx.
+	// cam_rotate and GameObjectRotate in fx.
 	[Fact]
 	public void CamRotateAndGameObjectRotateSpinAboutUp ()
 	{
@@ -187,7 +187,7 @@ public class CameraAndEffectTests
 		Assert.Equal (100, fast.eulerAngles.y - b, 0.01);
 	}
 
-	// X1: ZN_Raycast.
+	// ZN_Raycast.
 	[Fact]
 	public void ClickMovesTheMarkerAndShootsAtMostEveryTenthOfASecond ()
 	{
@@ -202,7 +202,7 @@ public class CameraAndEffectTests
 		Assert.Equal (new[] { 2, 2 }, new[] { Count ("shot(Clone)"), Count ("explosion(Clone)") });
 	}
 
-	// X2: AutoDestroy of Effects, the shot that ZN_Raycast spawns.
+	// AutoDestroy of Effects, the shot that ZN_Raycast spawns.
 	[Theory]
 	[InlineData ("Untagged", true)]
 	[InlineData ("enemy", false)]
@@ -221,7 +221,7 @@ public class CameraAndEffectTests
 		Assert.False (shot);
 	}
 
-	// X3: ZN_GetRandomTexture, ZN_KicsitMozgatoBasz, ZN_LookatTarget.
+	// ZN_GetRandomTexture, ZN_KicsitMozgatoBasz, ZN_LookatTarget.
 	[Fact]
 	public void RandomTextureDriftAndLookAtTargetDoTheirEffects ()
 	{
@@ -241,7 +241,7 @@ public class CameraAndEffectTests
 		Assert.True (Faces (T ("ZN_LookatTarget"), T ("Player")));
 	}
 
-	// X4: ShowFps.
+	// ShowFps.
 	[Fact]
 	public void ShowFpsWritesTheRateEachSecondAndRebuildsItsTextAfterADisable ()
 	{
@@ -258,7 +258,7 @@ public class CameraAndEffectTests
 		Assert.Single (Host.Texts ());
 	}
 
-	// X5: Triangles.
+	// Triangles.
 	[Fact]
 	public void TrianglesSplitsTheGridIntoMeshesReusesThemAndCleansUp ()
 	{
@@ -272,7 +272,7 @@ public class CameraAndEffectTests
 		Assert.NotSame (meshes, Triangles.GetMeshes (400, 250));
 	}
 
-	// X5's rule: at most 21666 triangles a mesh, one a grid cell; the cache goes with the size or a lost mesh.
+	// Triangles: at most 21666 triangles a mesh, one a grid cell; the cache goes with the size or a lost mesh.
 	[Theory]
 	[InlineData (21666, 1, 1)]
 	[InlineData (7, 3096, 2)]
@@ -296,7 +296,7 @@ public class CameraAndEffectTests
 		Assert.NotSame (meshes, Triangles.GetMeshes (width, height));
 	}
 
-	// X6: CiclularProgress in fx.
+	// CiclularProgress in fx.
 	[Fact]
 	public void CiclularProgressFillsOverThreeSeconds ()
 	{
@@ -311,7 +311,7 @@ public class CameraAndEffectTests
 		Assert.Equal (full, fill.GetFloat ("_Progress"));
 	}
 
-	// X6: CircularProgress_js, driven by the menu's sensitivity slider, through each of its steps.
+	// CircularProgress_js, driven by the menu's sensitivity slider, through each of its steps.
 	[Fact]
 	public void SensitivitySliderStepsTheCircularProgressBar ()
 	{
@@ -330,7 +330,7 @@ public class CameraAndEffectTests
 		}
 	}
 
-	// X7: ControlsTutorial and its HintManagement hint.
+	// ControlsTutorial and its HintManagement hint.
 	[Fact]
 	public void HintShowsOnceOnEntryFadesAndGoesOnExit ()
 	{

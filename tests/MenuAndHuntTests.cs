@@ -42,7 +42,6 @@ public class MenuAndHuntTests
 		Host.Wait (0.02f);
 	}
 
-	// M1
 	[Fact]
 	public void TitleShowsCashAsksBannerTogglesSoundOpensHelpAndAsksToQuit ()
 	{
@@ -70,7 +69,6 @@ public class MenuAndHuntTests
 		Assert.True (Host.quit);
 	}
 
-	// M2
 	[Fact]
 	public void MissionsWalkShowTheUnlockedLockTheRestAndSelectOpensGuns ()
 	{
@@ -99,7 +97,7 @@ public class MenuAndHuntTests
 		Assert.False (Game.Shows ("selectBackImg"));
 	}
 
-	// M3, with 600 cash
+	// With 600 cash
 	[Fact]
 	public void GunBuyTakesItsPriceUnlocksItAndSelectGunSavesIt ()
 	{
@@ -159,7 +157,6 @@ public class MenuAndHuntTests
 		}
 	}
 
-	// M4
 	[Fact]
 	public void SensitivitySliderDrivesBarAndPlayerAndOkStartsTheHuntWithIt ()
 	{
@@ -179,7 +176,7 @@ public class MenuAndHuntTests
 		Assert.Equal (4.05f, Game.Get<FPSController> ("Player_").sensitivityX, 3);
 	}
 
-	// F1; playerPosi is moved off the player's spot before the first frame.
+	// playerPosi is moved off the player's spot before the first frame.
 	[Fact]
 	public void HuntSetsMissionOfValueLoadsThenShowsObjectiveThenControls ()
 	{
@@ -201,7 +198,6 @@ public class MenuAndHuntTests
 		Assert.True (!Game.Shows ("Kill One Boar.") && Game.Shows ("joystickImg") && Host.Find ("ControleCNC"));
 	}
 
-	// F2
 	[Fact]
 	public void CountdownShowsEachSecondFrom0233To0000ThenTimeOver ()
 	{
@@ -214,7 +210,7 @@ public class MenuAndHuntTests
 		Assert.True (Game.Shows ("GameoverImgBack") && Game.Logged ("Ad request: video (no ad shown)"));
 	}
 
-	// F3: value 5 asks for a head shot
+	// Value 5 asks for a head shot
 	[Fact]
 	public void HeadShotShowsLabelAndCountThenPaysAndAdvancesMissions ()
 	{
@@ -274,7 +270,7 @@ public class MenuAndHuntTests
 		Assert.True (Game.Shows ("Mission # 30") && Game.Shows ("SelectBtn"));
 	}
 
-	// F4: value 3 wants two kills
+	// Value 3 wants two kills
 	[Fact]
 	public void AnEscapeAfterAKillEndsTheMissionAsTargetMiss ()
 	{
@@ -286,7 +282,6 @@ public class MenuAndHuntTests
 		Assert.True (!Host.Find ("Animal") && Game.Shows ("Target Miss") && Game.Shows ("GameoverImgBack"));
 	}
 
-	// F5
 	[Fact]
 	public void PauseShowsCashAndStopsControlsAndClockUntilResumed ()
 	{
@@ -332,7 +327,7 @@ public class MenuAndHuntTests
 		Assert.True (button == "MainMenuBtn" ? Game.Shows ("W31") : Game.Shows ("L O A D I N G . . .") && Clock () == "02:33");
 	}
 
-	// F6: value 0 walks target0, then target1
+	// Value 0 walks target0, then target1
 	[Fact]
 	public void AnimalWalksPosesRunsThroughItsWaypointsAndGetsAway ()
 	{
@@ -374,7 +369,7 @@ public class MenuAndHuntTests
 		Assert.True (ai.anim.speed == 0 && Vector3.Distance (at, ai.transform.position) == 0);
 	}
 
-	// F6 at value 8: a box ahead turns the wanderer right, unless it is terrain.
+	// At value 8, a box ahead turns the wanderer right, unless it is terrain.
 	[Theory]
 	[InlineData ("Untagged", 90)]
 	[InlineData ("tarrain", 0)]
@@ -389,7 +384,7 @@ public class MenuAndHuntTests
 		Assert.Equal (0, Vector3.Distance (at + ai.transform.forward, ai.transform.position), 1);
 	}
 
-	// F7, at a sensitivity of 5 saved before the player's Start
+	// At a sensitivity of 5 saved before the player's Start
 	[Fact]
 	public void PlayerTurnsWhereTouchesAimAtSavedSensitivityOnlyWhileOn ()
 	{
