@@ -33,7 +33,7 @@ public class Animal_AI : MonoBehaviour
 	AudioSource source;
 
 	public Game_Controler controle;
-	GameObject controler1;
+	GameObject controllerObject;
 	public GameObject[] targetBox;
 
 	Animal_AI[] Enemynotmove;
@@ -44,7 +44,7 @@ public class Animal_AI : MonoBehaviour
 	private float velocity = 0;
 
 	private float distancePosi;
-	private int i;
+	private int targetIndex;
 	private int dist;
 	private int missionVal;
 	private int SoundVal;
@@ -71,8 +71,8 @@ public class Animal_AI : MonoBehaviour
 		isRun = false;
 		isMissionVal = false;
 
-		controler1 = GameObject.FindGameObjectWithTag("Controller");
-		controle = controler1.GetComponent<Game_Controler> ();
+		controllerObject = GameObject.FindGameObjectWithTag("Controller");
+		controle = controllerObject.GetComponent<Game_Controler> ();
 
 		_controller = GetComponent <CharacterController> ();
 
@@ -86,7 +86,7 @@ public class Animal_AI : MonoBehaviour
 		{
 			targetBox[0] = GameObject.FindGameObjectWithTag ("target0");
 			targetBox[1] = GameObject.FindGameObjectWithTag ("target1");
-			i = 0;
+			targetIndex = 0;
 			target_set = true;
 		}
 
@@ -113,11 +113,11 @@ public class Animal_AI : MonoBehaviour
 	public IEnumerator Idlemove() 
 	{
 		yield return new WaitForSeconds (4);
-		int i = Random.Range (0, 2);
+		int pose = Random.Range (0, 2);
 		if (!isRun) 
 		{
 			isMissionVal = true;
-			anim.SetInteger ("ActionA", i);
+			anim.SetInteger ("ActionA", pose);
 		}
 		yield return new WaitForSeconds (15);
 
@@ -151,8 +151,8 @@ public class Animal_AI : MonoBehaviour
 	/// </summary>
 	IEnumerator Soundon() 
 	{
-		int  i = Random.Range(8, 15);
-		yield return new WaitForSeconds (i);
+		int delay = Random.Range(8, 15);
+		yield return new WaitForSeconds (delay);
 		if (SoundVal == 0 && !source.isPlaying) 
 		{ 
 			source.Play ();
@@ -217,7 +217,7 @@ public class Animal_AI : MonoBehaviour
 
 		if (!isMissionVal && target_set) 
 		{
-			Move( targetBox[i].transform );
+			Move( targetBox[targetIndex].transform );
 		}
 	}
 
@@ -241,7 +241,7 @@ public class Animal_AI : MonoBehaviour
 	void OnTriggerEnter(Collider other) 
 	{
 		if (other.gameObject.tag == "target0")
-			i = 1;
+			targetIndex = 1;
 		else if (other.gameObject.tag == "target1")
 		{
 			gameObject.SetActive(false);

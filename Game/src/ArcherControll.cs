@@ -20,7 +20,7 @@ public class ArcherControll : MonoBehaviour
 	public GameControllerAnimal Controller;
 	public MouseLook mosusePosi;
 
-	GameObject controler;
+	GameObject controllerObject;
 
 	private bool gameOver= false;
 	private int SoundVal;
@@ -29,8 +29,8 @@ public class ArcherControll : MonoBehaviour
 	void Start ()
 	{
 		playerPower = 20;
-		controler = GameObject.FindGameObjectWithTag ("Controller");
-		Controller = controler.GetComponent<GameControllerAnimal> ();
+		controllerObject = GameObject.FindGameObjectWithTag ("Controller");
+		Controller = controllerObject.GetComponent<GameControllerAnimal> ();
 	}
 
 	public void rotationYSame()

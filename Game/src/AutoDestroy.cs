@@ -19,7 +19,7 @@ public class AutoDestroy : MonoBehaviour
     Animal_AI animalScr;
     GameObject arrow_parent;
     Vector3 point_des;
-    bool zombie_bool = false;
+    bool flyingToEnemy = false;
     int hitEnemy;
 
     public GameControllerAnimal cntrol;
@@ -124,7 +124,7 @@ public class AutoDestroy : MonoBehaviour
             GameObject enemy_Ai = hit.collider.gameObject.transform.root.gameObject;
             point_des = hit.point;
             colided = true;
-            zombie_bool = true;
+            flyingToEnemy = true;
             animalScr = enemy_Ai.GetComponent<Animal_AI>();
             // Under 4 units of hit.distance the arrow snaps in and counts a kill. Farther hits
             // travel at 14 units per second (10 units take about 0.7 s) and call Camhit, not
@@ -133,7 +133,7 @@ public class AutoDestroy : MonoBehaviour
             {
                 cntrol.hitAiName(AIName);
 
-                zombie_bool = false;
+                flyingToEnemy = false;
 
                 transform.position = point_des;
                 // Parenting to the struck collider lets the arrow ride with the ragdoll.
@@ -153,7 +153,7 @@ public class AutoDestroy : MonoBehaviour
             }
         }
 
-        if (zombie_bool)
+        if (flyingToEnemy)
         {
             if (Vector3.Distance(gameObject.transform.position, point_des) > 0.1f)
             {
@@ -163,7 +163,7 @@ public class AutoDestroy : MonoBehaviour
             {
                 cntrol.hitAiName(AIName);
                 cntrol.Camhit();
-                zombie_bool = false;
+                flyingToEnemy = false;
                 Instantiate(BloodParticle, new Vector3(point_des.x, point_des.y - 1, point_des.z), Quaternion.identity);
                 ischild = true;
                 hit.collider.gameObject.SendMessageUpwards("RagDollREnable", SendMessageOptions.DontRequireReceiver);

@@ -382,8 +382,8 @@ public class GameController:MonoBehaviour {
 
 
 
-		var r = new Vector2(Screen.width/native_width, Screen.height/native_height);
-		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (r.x, r.y, 1));
+		var ratio = new Vector2(Screen.width/native_width, Screen.height/native_height);
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (ratio.x, ratio.y, 1));
 
 		GUI.Label(new Rect(1070,10,10,10), "Kill: "+hitCount.ToString(),name11);
 

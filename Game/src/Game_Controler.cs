@@ -92,7 +92,7 @@ public class Game_Controler : MonoBehaviour {
 	
 		public string enemy_shot;
 		public bool is_warning;
-		private bool target_info_S;
+		private bool target_info_closed;
 		
 	    private bool enemy_body;
 		private bool is_shotImg;
@@ -102,7 +102,7 @@ public class Game_Controler : MonoBehaviour {
 		private int Body_shotVal;
 		private int mission_reward ;
 		private int rewardMoney; 
-		private int x;
+		private int cashDigits;
 		private int drawX = 50;
 	
 		private int soundchk;
@@ -484,8 +484,8 @@ public class Game_Controler : MonoBehaviour {
 		// InBuild hit Check for All Missions.
 		public void hitAiName_chk(string aIname )
 		{
-			bool getVal = false;
-			bool _wrongVal = true;
+			bool matched = false;
+			bool wrongShot = true;
 					if(diffAnimal)
 			    {
 					
@@ -495,13 +495,13 @@ public class Game_Controler : MonoBehaviour {
 						{
 							EnemyVal++;
 							enemy_disp_Val ++;
-							_wrongVal = false;
+							wrongShot = false;
 							Debug.Log("name::="+targetArr[i]+"val==:"+EnemyVal);
 							// Marks the entry as used so a second hit in the same zone can't match
 							// it again. For mission 9 (head, 2 body slots, killLoop 3) a head hit
 							// uses the head entry, and the next two hits go to the body slots.
 							targetArr[i] = "aa";
-							getVal = true;
+							matched = true;
 							Shot_hitt(aIname);
 							break;
 						}
@@ -512,13 +512,13 @@ public class Game_Controler : MonoBehaviour {
 					{
 						if(Body_shotVal != 0)
 						{
-							if(!getVal)
+							if(!matched)
 							{
 								if(aIname == "EnemyBody" || aIname == "lung"|| aIname == "head" || aIname == "heart")
 								{
 									EnemyVal++;
 								    enemy_disp_Val++;
-									_wrongVal = false;
+									wrongShot = false;
 									Body_shotVal--;
 									Shot_hitt(aIname);
 								}
@@ -531,7 +531,7 @@ public class Game_Controler : MonoBehaviour {
 			     {
 					EnemyVal++;
 					enemy_disp_Val ++;
-					_wrongVal = false;
+					wrongShot = false;
 				    Shot_hitt(aIname);
 			     }
 			    // A wrong shot never raises EnemyVal, so this and the wrong-shot branch below
@@ -551,7 +551,7 @@ public class Game_Controler : MonoBehaviour {
 				    }
 			    }
 				
-			   if(_wrongVal)
+			   if(wrongShot)
 			   {
 					Shot_hitt(aIname);
 					shot_ = "Wrong Shot";
@@ -671,13 +671,13 @@ public class Game_Controler : MonoBehaviour {
 		void Update()
 		{
 
-		   	// x tracks the digit count of the cash total. Each extra digit moves the dollar icon
-		   	// 20 units right. 1500 has 4 digits, so drawX is 50 + 4 × 20 = 130 and the icon sits
-		   	// at 920. x only grows.
-		   	string _x= rewardMoney.ToString();
-			if(_x.Length> x)
+		   	// cashDigits tracks the digit count of the cash total. Each extra digit moves the dollar
+		   	// icon 20 units right. 1500 has 4 digits, so drawX is 50 + 4 × 20 = 130 and the icon
+		   	// sits at 920. cashDigits only grows.
+		   	string cash= rewardMoney.ToString();
+			if(cash.Length> cashDigits)
 			{
-			x = x+1;
+			cashDigits = cashDigits+1;
 			drawX = drawX + 20;
 			}
 			if(Input.GetKeyUp(KeyCode.Escape))
@@ -762,10 +762,10 @@ public class Game_Controler : MonoBehaviour {
 		IEnumerator _startMission()
 		{
 			// The objective closes by itself after 3 s unless the Start button already closed it.
-			// target_info_S keeps controls from being enabled twice.
+			// target_info_closed keeps controls from being enabled twice.
 			yield return new WaitForSeconds(3f);
-			if(!target_info_S){
-			target_info_S = true;
+			if(!target_info_closed){
+			target_info_closed = true;
 			Time.timeScale = 1;
 			ismissionTarget = false;
 			ispausebtn = false;
@@ -983,7 +983,7 @@ public class Game_Controler : MonoBehaviour {
 						 // Lets the player skip the 3 s objective wait. It sets the same flag the
 						 // timed close checks.
 						 if(GUI.Button( new Rect(259f,371f,763f,58f) , "", StartBtn))
-								{	target_info_S = true;
+								{	target_info_closed = true;
 									Time.timeScale = 1;
 									ismissionTarget = false;
 									ispausebtn = false;

@@ -85,10 +85,10 @@ public class MainMenu : MonoBehaviour {
 
 	float MaxValue = 8;
 	float MinValue = 0.1f;
-	bool how_to_Paly;
+	bool how_to_Play;
 	public bool FirstPage;
 	public bool SecondPage;
-	int rewardMoney1;
+	int rewardMoney;
 	public bool isArcherSelect;
 	public GameObject BoyArcher;
 	public GameObject GirlArcher;
@@ -99,7 +99,7 @@ public class MainMenu : MonoBehaviour {
 	{
 
 		currmission = PlayerPrefs.GetInt ("Misscomplete");
-		rewardMoney1 = PlayerPrefs.GetInt ("reward"); 
+		rewardMoney = PlayerPrefs.GetInt ("reward"); 
 		isMainMenu = true;
 		isSelectMission = false;
 		isArcherSelect = false;
@@ -146,9 +146,9 @@ public class MainMenu : MonoBehaviour {
 				Senstivity_bar = false;
 				isMainMenu = true;
 			}
-			else if(how_to_Paly)
+			else if(how_to_Play)
 			{
-				how_to_Paly = false;
+				how_to_Play = false;
 				isMainMenu = true;
 
 			}
@@ -158,11 +158,11 @@ public class MainMenu : MonoBehaviour {
 				issureMsg = true;
 			}
 		}
-		if (how_to_Paly) {
+		if (how_to_Play) {
 
 			if(Input.GetMouseButton(0))
 			{
-				how_to_Paly = false;
+				how_to_Play = false;
 				isMainMenu = true;
 			}
 
@@ -799,77 +799,77 @@ public class MainMenu : MonoBehaviour {
 		}
 	}
 	int gunVal;
-	bool isLook_gun;
+	bool isGunUnlocked;
 	void gunSelection()
 	{
 		gunVal = PlayerPrefs.GetInt ("Gun_Val");
 
-		int k = 0;
+		int bought = 0;
 		if (_gun_value == 0)
 		{
 			gunImg = FallgunImg;
 			gunLock = FallgunLock;
-			isLook_gun = true;
+			isGunUnlocked = true;
 		}
 		else if (_gun_value == 1)
 		{
 			gunImg = M24gunImg;	
-			k=PlayerPrefs.GetInt("gunM24");
-			if(k==1)
+			bought=PlayerPrefs.GetInt("gunM24");
+			if(bought==1)
 			{
 				gunLock = FallgunLock;
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 			else
 			{
 				gunLock = M24gunLock;
-				isLook_gun = false;
+				isGunUnlocked = false;
 			}
 
 		}
 		else if (_gun_value == 2)
 		{
 			gunImg = M21gunImg;		
-			k=PlayerPrefs.GetInt("gunM21");
-			if(k==1)
+			bought=PlayerPrefs.GetInt("gunM21");
+			if(bought==1)
 			{
 				gunLock = FallgunLock;
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 			else
 			{
 				gunLock = M21gunLock;
-				isLook_gun = false;
+				isGunUnlocked = false;
 			}
 		}
 		else if (_gun_value == 3)
 		{
 			gunImg = Barret50gunImg;	
-			k=PlayerPrefs.GetInt("barret");
-			if(k==1)
+			bought=PlayerPrefs.GetInt("barret");
+			if(bought==1)
 			{
 				gunLock = FallgunLock;
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 			else
 			{
 				gunLock = BarretgunLock;
-				isLook_gun = false;
+				isGunUnlocked = false;
 			}
 		}
 		else if (_gun_value == 4)
 		{
 			gunImg = L96A1gunImg;	
-			k=PlayerPrefs.GetInt("L961");
-			if(k==1)
+			bought=PlayerPrefs.GetInt("L961");
+			if(bought==1)
 			{
 				gunLock = FallgunLock;
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 			else
 			{
 				gunLock = L96A1gunLock;
-				isLook_gun = false;
+				isGunUnlocked = false;
 			}
 		}
 	}
@@ -878,54 +878,54 @@ public class MainMenu : MonoBehaviour {
 
 		if (_gun_value == 1)
 		{
-			 rewardMoney1 = PlayerPrefs.GetInt("reward");
-			if(rewardMoney1 >= 500)
+			 rewardMoney = PlayerPrefs.GetInt("reward");
+			if(rewardMoney >= 500)
 			{
-				rewardMoney1 = rewardMoney1-500;
-				PlayerPrefs.SetInt("reward", rewardMoney1);
+				rewardMoney = rewardMoney-500;
+				PlayerPrefs.SetInt("reward", rewardMoney);
 
 				PlayerPrefs.SetInt("gunM24",1);	
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 			
 		}
 		else if (_gun_value == 2)
 		{
-			 rewardMoney1 = PlayerPrefs.GetInt("reward");
-			if(rewardMoney1 >= 1300)
+			 rewardMoney = PlayerPrefs.GetInt("reward");
+			if(rewardMoney >= 1300)
 			{
-				rewardMoney1 = rewardMoney1-1300;
-				PlayerPrefs.SetInt("reward", rewardMoney1);
+				rewardMoney = rewardMoney-1300;
+				PlayerPrefs.SetInt("reward", rewardMoney);
 				
 
 				PlayerPrefs.SetInt("gunM21",1);		
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 		}
 		else if (_gun_value == 3)
 		{
-			 rewardMoney1 = PlayerPrefs.GetInt("reward");
-			if(rewardMoney1 >= 5000)
+			 rewardMoney = PlayerPrefs.GetInt("reward");
+			if(rewardMoney >= 5000)
 			{
-				rewardMoney1 = rewardMoney1-5000;
-				PlayerPrefs.SetInt("reward", rewardMoney1);
+				rewardMoney = rewardMoney-5000;
+				PlayerPrefs.SetInt("reward", rewardMoney);
 				
 
 				PlayerPrefs.SetInt("barret",1);	
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 		}
 		else if (_gun_value == 4)
 		{
-			 rewardMoney1 = PlayerPrefs.GetInt("reward");
-			if(rewardMoney1 >= 20000)
+			 rewardMoney = PlayerPrefs.GetInt("reward");
+			if(rewardMoney >= 20000)
 			{
-				rewardMoney1 = rewardMoney1-20000;
-				PlayerPrefs.SetInt("reward", rewardMoney1);
+				rewardMoney = rewardMoney-20000;
+				PlayerPrefs.SetInt("reward", rewardMoney);
 				
 
 				PlayerPrefs.SetInt("L961",1);	
-				isLook_gun = true;
+				isGunUnlocked = true;
 			}
 		}
 	}
@@ -941,7 +941,7 @@ public class MainMenu : MonoBehaviour {
 						GUI.DrawTexture (new Rect (0, 0, 1280, 800), W31);
 
                         GUI.DrawTexture(new Rect(1000, 100, 294, 64), PriceImg);
-                        GUI.Label(new Rect(1030, 103, 294, 64),rewardMoney1.ToString(),nameStyle_reward);
+                        GUI.Label(new Rect(1030, 103, 294, 64),rewardMoney.ToString(),nameStyle_reward);
 
 						GUI.DrawTexture (new Rect (282, 31.5f, 716, 617), titleImg);
                        
@@ -953,7 +953,7 @@ public class MainMenu : MonoBehaviour {
 				}
 		
 						if (GUI.Button (new Rect (160, 704.22534f, 299, 64), string.Empty, HowplayBtn)) {
-							how_to_Paly = true;
+							how_to_Play = true;
 							isMainMenu = false;							
 
 						}
@@ -979,7 +979,7 @@ public class MainMenu : MonoBehaviour {
 						}
 			
 				}
-				if (how_to_Paly) {
+				if (how_to_Play) {
 			
 			GUI.DrawTexture (new Rect (0, 0, 1280, 800), HelpImgBack);			
 			
@@ -1008,7 +1008,7 @@ public class MainMenu : MonoBehaviour {
 			GUI.DrawTexture (new Rect (146, 159, 989, 522), selectInfoImg);
 			GUI.DrawTexture (new Rect (80, 80, 630, 68), selectLableImg);
 			GUI.DrawTexture (new Rect (1000, 100, 294, 64), PriceImg);
-			GUI.Label(new Rect(1030, 103, 294,64),rewardMoney1.ToString(),nameStyle_reward);
+			GUI.Label(new Rect(1030, 103, 294,64),rewardMoney.ToString(),nameStyle_reward);
 
 			GUI.Label (new Rect (150, 41.025642f, 500, 600), "Mission # " + mission_No.ToString (), nameStyle_mission);
 			GUI.Label (new Rect (261.2245f, 380.9524f, 500, 600), "MISSION DETAILS", nameStyle_info);
@@ -1078,11 +1078,11 @@ public class MainMenu : MonoBehaviour {
 			GUI.DrawTexture (new Rect (0, 0, 1280, 800), selectBackImg);	
 			
 			GUI.DrawTexture (new Rect (1000, 100, 294, 64), PriceImg);
-			GUI.Label(new Rect(1030, 103, 294,64),rewardMoney1.ToString(),nameStyle_reward);
+			GUI.Label(new Rect(1030, 103, 294,64),rewardMoney.ToString(),nameStyle_reward);
 			GUI.DrawTexture (new Rect (80, 80, 630, 68), selectgunImg);			
 			GUI.DrawTexture (new Rect (146, 159, 989, 522), gunImg);
 			
-			if(!isLook_gun){
+			if(!isGunUnlocked){
 				GUI.DrawTexture (new Rect (178f, 207, 388f, 98f), gunLock);
 			}
 			
@@ -1123,7 +1123,7 @@ public class MainMenu : MonoBehaviour {
 				isSlecetGuns = false;            
 				
 			}
-			if(isLook_gun)
+			if(isGunUnlocked)
 			{
 				if(_gun_value !=gunVal)
 				{
@@ -1142,7 +1142,7 @@ public class MainMenu : MonoBehaviour {
 				}
 			}
 			
-			if (!isLook_gun)
+			if (!isGunUnlocked)
 			{
 				if (GUI.Button (new Rect (815, 571.4286f, 245, 59), string.Empty, Buybtn)) {
 					

@@ -94,14 +94,14 @@ private void MouseLookFps (){
 	
 	for ( int j =0; j< touchCount; j++){
 		Touch touch = 	Input.GetTouch (j);	
-		bool isFireBtn=false;
-		Vector2 temPos = touch.position;
-		temPos.y = Screen.height - temPos.y;
-		if(touchZoneMouse.Contains (temPos) ){
+		bool inside=false;
+		Vector2 pos = touch.position;
+		pos.y = Screen.height - pos.y;
+		if(touchZoneMouse.Contains (pos) ){
 			
-			isFireBtn = true;
+			inside = true;
 		}
-		if(isFireBtn){
+		if(inside){
 		if (lastFingerId == -1 ||lastFingerId != touch.fingerId) {
 				lastFingerId = touch.fingerId;
 			if (tapTimeWindow > 0) {

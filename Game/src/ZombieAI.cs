@@ -21,15 +21,15 @@ public class ZombieAI : MonoBehaviour
     public GameObject Rag_Doll;
     public bool isZombie2nd=false;
     public GameController Controller1;
-    private GameObject controler1;
+    private GameObject controllerObject;
     private float maxRotSpeed = 400.0f;
     private float minTime = 0.1f;
     private float velocity = 0.0f;
     public ArcherControll player_Control;
     private void Start()
     {
-        controler1 = GameObject.FindGameObjectWithTag("Controller");
-        Controller1 = controler1.GetComponent<GameController>();
+        controllerObject = GameObject.FindGameObjectWithTag("Controller");
+        Controller1 = controllerObject.GetComponent<GameController>();
         _controller = GetComponent<CharacterController>();
         player = GameObject.FindGameObjectWithTag("Player");
       player_Control = player.GetComponent<ArcherControll> ();

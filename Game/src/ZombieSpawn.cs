@@ -29,8 +29,8 @@ public class ZombieSpawn : MonoBehaviour
     /// </summary>
     void Spawn()
     {
-        var EnemyCount = GameObject.FindGameObjectsWithTag("enemy");
-        if (EnemyCount.Length < EnemyVal && !cntrol.wave_pause)
+        var enemies = GameObject.FindGameObjectsWithTag("enemy");
+        if (enemies.Length < EnemyVal && !cntrol.wave_pause)
         {
 
 

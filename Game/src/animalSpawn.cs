@@ -11,14 +11,14 @@ public class animalSpawn : MonoBehaviour
     private bool isStart;
     public int EnemyVal;
     private int indx;
-    private int i;
+    private int spawnIndex;
    
     void Start()
     {
        
         InvokeRepeating("Spawn", delay, timeRepeat);
 
-        i = 0;
+        spawnIndex = 0;
     }
 
     // Update is called once per frame
@@ -33,7 +33,7 @@ public class animalSpawn : MonoBehaviour
     void Spawn()
     {
       
-            if(i>EnemyVal)
+            if(spawnIndex>EnemyVal)
                {
                 return;
             }
@@ -42,11 +42,11 @@ public class animalSpawn : MonoBehaviour
 
             
 
-            if (Zombies[i] == null)
-                i = 3;
+            if (Zombies[spawnIndex] == null)
+                spawnIndex = 3;
 
-        GameObject.Instantiate (Zombies [i], transform.position, Quaternion.Euler(0,transform.eulerAngles.y,0));
-            i++;
+        GameObject.Instantiate (Zombies [spawnIndex], transform.position, Quaternion.Euler(0,transform.eulerAngles.y,0));
+            spawnIndex++;
        
 
     }
