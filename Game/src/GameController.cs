@@ -447,7 +447,7 @@ public class GameController:MonoBehaviour {
 		// pause btn view
 		if(ispause)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),PauseImgBack1);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),PauseImgBack1);
 			GUI.DrawTexture(new Rect(340,220,600,535),PauseImgBack2);
 			
 		if(GUI.Button(new Rect(500,350,270,87), string.Empty,MainMenuBtn))
@@ -481,7 +481,7 @@ public class GameController:MonoBehaviour {
 		}
 		// failed view
 	if(isgameOver){
-		GUI.DrawTexture(new Rect(0,0,1280,800),PauseImgBack1);
+		GUI.DrawTexture(new Rect(0,0,native_width,native_height),PauseImgBack1);
 		GUI.DrawTexture(new Rect(340,220,600,535),GameoverImgBack);
 			
 		if(GUI.Button(new Rect(500,580,270,87), string.Empty,MainMenuBtn))
@@ -506,7 +506,7 @@ public class GameController:MonoBehaviour {
 		// mission complete view
 		if(ismissionComp)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),PauseImgBack1);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),PauseImgBack1);
 			GUI.DrawTexture(new Rect(340,220,600,535),MissionComImgBack);
 			
 			
@@ -538,7 +538,7 @@ public class GameController:MonoBehaviour {
 		// mission target view
 		if(ismissionTarget)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),PauseImgBack1);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),PauseImgBack1);
 			GUI.DrawTexture(new Rect(340,220,600,535),targetinfoImgBack);
 			
 		GUI.Label(new Rect(500,230,10,10), "Target:",nameStyle);
@@ -568,14 +568,14 @@ public class GameController:MonoBehaviour {
 		// loading 
 		if(isloading)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),LoadImgBack);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),LoadImgBack);
 			GUI.Label(new Rect(384,355,512,128), "L O A D I N G . . .",loadImg);
 
 		}
 
 		if(isGameMissionEnd)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),GameMissionEndImg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),GameMissionEndImg);
 			
 			if(GUI.Button(new Rect(500,640,270,87), string.Empty,MainMenuBtn))   
 			{

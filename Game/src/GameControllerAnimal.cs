@@ -416,7 +416,7 @@ public class GameControllerAnimal : MonoBehaviour
 	}
 	void OnGUI ()
 	{
-		Vector2 resizeRatio = new Vector2 ((float)Screen.width / native_width, (float)Screen.height / native_height);	
+		Vector2 resizeRatio = new Vector2 (Screen.width / native_width, Screen.height / native_height);	
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (resizeRatio.x, resizeRatio.y, 1.0f));
 
 		GUI.DrawTexture(new Rect(20,26,255,80),scoreImg);		
@@ -432,7 +432,7 @@ public class GameControllerAnimal : MonoBehaviour
 		
 		
 		if (!ispausebtn && !isloading) {
-		if (GUI.Button (new Rect ((1180), (114), 80, 80), string.Empty, PauseBtn)) {
+		if (GUI.Button (new Rect (1180, 114, 80, 80), string.Empty, PauseBtn)) {
 				Time.timeScale = 0;
 				ispause = true;
 				ispausebtn=true;
@@ -441,23 +441,22 @@ public class GameControllerAnimal : MonoBehaviour
 			}
 		}
 		if (ispause) {
-			Rect PoUpSetting = new Rect ((255), (220), (771), (360));
-			GUI.DrawTexture (PoUpSetting, PauseImgBack1);
+			GUI.DrawTexture (new Rect (255, 220, 771, 360), PauseImgBack1);
 			
 			
 
-			if (GUI.Button (new Rect ((473), (403), 95, 95), string.Empty, MainMenuBtn)) {
+			if (GUI.Button (new Rect (473, 403, 95, 95), string.Empty, MainMenuBtn)) {
 				isloading=true;
 				Time.timeScale = 1;
 				Application.LoadLevel ("MainScene_animal");
 				
 			}
-			if (GUI.Button (new Rect ((603), (403), 95, 95), string.Empty, RestartBtn)) {
+			if (GUI.Button (new Rect (603, 403, 95, 95), string.Empty, RestartBtn)) {
 				isloading=true;
 				Time.timeScale = 1;
 				Application.LoadLevel (Application.loadedLevel);
 			}
-			if (GUI.Button (new Rect ((723), (403), 95, 95), string.Empty, ResumeBtn)) {
+			if (GUI.Button (new Rect (723, 403, 95, 95), string.Empty, ResumeBtn)) {
 				Time.timeScale = 1;
 				ControlMoveT();
 				ispause = false;
@@ -466,14 +465,13 @@ public class GameControllerAnimal : MonoBehaviour
 			}
 		}
 		if (isgameOver) {
-			Rect PoUpSetting = new Rect ((255), (220), (771), (360));
-			GUI.DrawTexture (PoUpSetting, GameoverImgBack);
-			if (GUI.Button (new Rect ((503), (403), 95, 95), string.Empty, MainMenuBtn)) {
+			GUI.DrawTexture (new Rect (255, 220, 771, 360), GameoverImgBack);
+			if (GUI.Button (new Rect (503, 403, 95, 95), string.Empty, MainMenuBtn)) {
 				Time.timeScale = 1;
 				Application.LoadLevel ("MainScene_animal");
 				
 			}
-			if (GUI.Button (new Rect ((673), (403), 95, 95), string.Empty, RestartBtn)) {
+			if (GUI.Button (new Rect (673, 403, 95, 95), string.Empty, RestartBtn)) {
 				isloading=true;
 				Time.timeScale = 1;
 				Application.LoadLevel (Application.loadedLevel);
@@ -481,16 +479,15 @@ public class GameControllerAnimal : MonoBehaviour
 		}
 		if (ismissionComp) {
 			
-			Rect PoUpSetting = new Rect ((255), (220), (771), (360));
-			GUI.DrawTexture (PoUpSetting, MissionComImgBack);
-			if (GUI.Button (new Rect ((673), (403), 95, 95), string.Empty, NextBtn)) {
+			GUI.DrawTexture (new Rect (255, 220, 771, 360), MissionComImgBack);
+			if (GUI.Button (new Rect (673, 403, 95, 95), string.Empty, NextBtn)) {
 				isloading=true;
 				missionVal=missionVal+1;
 				PlayerPrefs.SetInt("Value",missionVal);
 				Time.timeScale = 1;
 				Application.LoadLevel (Application.loadedLevel);
 			}
-			if (GUI.Button (new Rect ((493), (403), 95, 95), string.Empty, MainMenuBtn)) {
+			if (GUI.Button (new Rect (493, 403, 95, 95), string.Empty, MainMenuBtn)) {
 				isloading=true;
 				Time.timeScale = 1;
 
@@ -499,11 +496,10 @@ public class GameControllerAnimal : MonoBehaviour
 			}
 		}
 		if (ismissionTarget) {
-			Rect PoUpSetting = new Rect ((384), (201), (512), (338));
-			GUI.DrawTexture (PoUpSetting, targetinfoImgBack);
-			GUI.Label (new Rect ((640), (490), 10, 10), "Kill " + targetAnimalName, name11);
+			GUI.DrawTexture (new Rect (384, 201, 512, 338), targetinfoImgBack);
+			GUI.Label (new Rect (640, 490, 10, 10), "Kill " + targetAnimalName, name11);
 
-			if (GUI.Button (new Rect ((534), (526), 212, 78), string.Empty, StartBtn)) {
+			if (GUI.Button (new Rect (534, 526, 212, 78), string.Empty, StartBtn)) {
 				Time.timeScale = 1;
 				ismissionTarget = false;
 				ispausebtn = false;
@@ -511,14 +507,13 @@ public class GameControllerAnimal : MonoBehaviour
 			}
 		}
 		if (isloading) {
-			GUI.DrawTexture ((new Rect (0, 0, 1280, 800)), LoadImgBack);
-			GUI.Label (new Rect ((384), (355), (512), (128)), "L O A D I N G . . .", loadImg);
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height), LoadImgBack);
+			GUI.Label (new Rect (384, 355, 512, 128), "L O A D I N G . . .", loadImg);
 		}
 		if (isGameMissionEnd) {
 			
-			Rect PoUpSetting = new Rect ((255), (220), (771), (360));
-			GUI.DrawTexture (PoUpSetting, GameMissionEndImg);
-			if (GUI.Button (new Rect ((593), (467), 95, 95), string.Empty, MainMenuBtn)) {
+			GUI.DrawTexture (new Rect (255, 220, 771, 360), GameMissionEndImg);
+			if (GUI.Button (new Rect (593, 467, 95, 95), string.Empty, MainMenuBtn)) {
 				isloading=true;
 				Time.timeScale = 1;
 				

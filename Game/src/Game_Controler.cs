@@ -866,7 +866,7 @@ public class Game_Controler : MonoBehaviour {
 						
 						if(ispause)
 						{
-							GUI.DrawTexture( new Rect(0f,139f,1280f,522f) ,PauseImgBack1);
+							GUI.DrawTexture( new Rect(0f,139f,native_width,522f) ,PauseImgBack1);
 						    GUI.Label(new Rect  (640f,439f,10f,10f),"Total Cash = "+ rewardMoney.ToString() , reward_nameStyle);
 						    GUI.DrawTexture( new Rect((790+drawX),402f,84f,68f) ,DollarImg);
 						    // Start
@@ -906,7 +906,7 @@ public class Game_Controler : MonoBehaviour {
 						if(isgameOver)
 						{
 
-							GUI.DrawTexture( new Rect(0f,139f,1280f,522f) ,GameoverImgBack);
+							GUI.DrawTexture( new Rect(0f,139f,native_width,522f) ,GameoverImgBack);
 						    GUI.Label(new Rect  (640f,389f,10f,10f),""+shot_.ToString() , reward_nameStyle);
 						     //  reward == 0
 						    GUI.Label(new Rect  (640f,479f,10f,10f),"Cash Reward = 0" , reward_nameStyle);
@@ -938,7 +938,7 @@ public class Game_Controler : MonoBehaviour {
 					   if(ismissionComp)
 						{
 						
-							GUI.DrawTexture( new Rect(0f,139f,1280f,522f) ,MissionComImgBack);
+							GUI.DrawTexture( new Rect(0f,139f,native_width,522f) ,MissionComImgBack);
 							GUI.Label(new Rect  (640f,389f,10f,10f),"Cash Reward = "+ mission_reward.ToString()  , reward_nameStyle);
 						    GUI.DrawTexture( new Rect(950f,349f,84f,68f) ,DollarImg);
 							GUI.Label(new Rect  (640f,479f,10f,10f),"Total Cash = "+ rewardMoney.ToString() , reward_nameStyle);
@@ -995,7 +995,7 @@ public class Game_Controler : MonoBehaviour {
 						// start
 						if(isloading)
 						{
-							 GUI.DrawTexture( new Rect(0f,0f,1280f,800f) ,LoadImgBack);
+							 GUI.DrawTexture( new Rect(0f,0f,native_width,native_height) ,LoadImgBack);
 						     GUI.Label(new Rect  (384f,355f,512f,128f),"L O A D I N G . . ." , loadImg);
 						}
 						// end
@@ -1005,7 +1005,7 @@ public class Game_Controler : MonoBehaviour {
 			           if(isGameMissionEnd)
 						{
 						
-							GUI.DrawTexture( new Rect(0f,139f,1280f,522f) ,GameMissionEndImg);
+							GUI.DrawTexture( new Rect(0f,139f,native_width,522f) ,GameMissionEndImg);
 								
 						     // Start
 							if(GUI.Button( new Rect(518f,551f,244f,59f) , "", MainMenuBtn))

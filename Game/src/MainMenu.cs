@@ -938,7 +938,7 @@ public class MainMenu : MonoBehaviour {
 			
 				if (isMainMenu && !issureMsg) {
 
-						GUI.DrawTexture (new Rect (0, 0, 1280, 800), W31);
+						GUI.DrawTexture (new Rect (0, 0, native_width, native_height), W31);
 
                         GUI.DrawTexture(new Rect(1000, 100, 294, 64), PriceImg);
                         GUI.Label(new Rect(1030, 103, 294, 64),rewardMoney.ToString(),nameStyle_reward);
@@ -981,12 +981,12 @@ public class MainMenu : MonoBehaviour {
 				}
 				if (how_to_Play) {
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), HelpImgBack);			
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height), HelpImgBack);			
 			
 		}
 		if (issureMsg) {
 			
-			GUI.DrawTexture (new Rect (0, 189, 1280, 423), sureBack);
+			GUI.DrawTexture (new Rect (0, 189, native_width, 423), sureBack);
 			
 			
 			if (GUI.Button(new Rect(313, 503, 244, 59),string.Empty,Yesimg))
@@ -1004,7 +1004,7 @@ public class MainMenu : MonoBehaviour {
 		}
 			
 		if (isSelectMission) {
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), selectBackImg);
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height), selectBackImg);
 			GUI.DrawTexture (new Rect (146, 159, 989, 522), selectInfoImg);
 			GUI.DrawTexture (new Rect (80, 80, 630, 68), selectLableImg);
 			GUI.DrawTexture (new Rect (1000, 100, 294, 64), PriceImg);
@@ -1075,7 +1075,7 @@ public class MainMenu : MonoBehaviour {
 			
 			if (isSlecetGuns) {
 			
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), selectBackImg);	
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height), selectBackImg);	
 			
 			GUI.DrawTexture (new Rect (1000, 100, 294, 64), PriceImg);
 			GUI.Label(new Rect(1030, 103, 294,64),rewardMoney.ToString(),nameStyle_reward);
@@ -1091,7 +1091,7 @@ public class MainMenu : MonoBehaviour {
 				if (GUI.Button (new Rect (1168.9497f, 400, 71,95), string.Empty, Nextbtn)) {
 				
 					_gun_value++;            
-					gunSelection ();;
+					gunSelection ();
 				} 
 			}
 			if (_gun_value>0) {
@@ -1174,7 +1174,7 @@ public class MainMenu : MonoBehaviour {
 				} 
 
 if (isloading) {
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800), LoadImgBack);
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height), LoadImgBack);
 			
 			GUI.Label (new Rect (384, 355, 512, 128), "L O A D I N G . . .", loadImg);
 			

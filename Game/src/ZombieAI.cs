@@ -45,8 +45,6 @@ public class ZombieAI : MonoBehaviour
             isZombie2nd = false;
         }
         
-        int soundOff=PlayerPrefs.GetInt("Soundoff");
-       
         Controller1.ZombieSound();
          // Bones start kinematic so the animator drives them; ArrowHit clears this to let the body
          // fall.
@@ -66,8 +64,6 @@ public class ZombieAI : MonoBehaviour
     }
     public void ragdoll()
     {
-       Vector3 currentPosition= player_Control.transform.position;
-      
     }
     public void FollowEffect()
     {
