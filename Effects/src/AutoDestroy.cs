@@ -16,7 +16,7 @@ public class AutoDestroy : MonoBehaviour {
 		// Destroy takes effect at the end of the frame, so the rest of Update still runs this
 		// frame.
 		if(time>0){time-=Time.deltaTime;}else{Destroy(this.gameObject);}
-		RaycastHit hit= new RaycastHit();
+		RaycastHit hit;
 		Debug.DrawRay(this.transform.position, this.transform.forward * 100, Color.red);
 		if (Physics.Raycast(this.transform.position, this.transform.TransformDirection(Vector3.forward),out hit,100,myLayerMask)){
 			var dist = hit.distance;

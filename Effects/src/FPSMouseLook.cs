@@ -34,13 +34,6 @@ public class FPSMouseLook : MonoBehaviour {
     public Vector2 touch_Pos = new Vector2();    
 
 	public virtual void  Awake () {
-		int width = 1280;
-		int height = 800;
-		Vector2 offset = new Vector2(Screen.width/width, Screen.height/height);
-
-
-
-
 		touchZoneMouse = new Rect(0, 0, Screen.width, Screen.height);
 	}
 	
@@ -57,14 +50,13 @@ public class FPSMouseLook : MonoBehaviour {
 		for (int i = 0; i < count; i++) {
 			Touch touch = Input.GetTouch (i);
                 bool inside = false;
-                Vector2 pos = default(Vector2);
-                pos = touch.position;
+                Vector2 pos = touch.position;
                 pos.y = Screen.height - pos.y;
 
                 if(this.touchZoneMouse.Contains(pos))
                     inside=true;
 
-                if(inside == true && (lastFingerId == -1 || lastFingerId!=touch.fingerId)) {
+                if(inside && (lastFingerId == -1 || lastFingerId!=touch.fingerId)) {
                         lastFingerId = touch.fingerId;
                         if (tapTimeWindow > 0) {
                             tapCount++;

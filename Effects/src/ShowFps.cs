@@ -40,12 +40,12 @@ public class ShowFps : MonoBehaviour
 		frames++;
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
 		// Refreshes once a second has passed in real time, unaffected by timeScale.
-		if (!(realtimeSinceStartup <= lastInterval + updateInterval))
+		if (realtimeSinceStartup > lastInterval + updateInterval)
 		{
 			if (!gui)
 			{
 				GameObject displayObject = new GameObject("FPS Display", typeof(GUIText));
-				displayObject.hideFlags = (HideFlags.HideInHierarchy | HideFlags.DontSave | HideFlags.NotEditable);
+				displayObject.hideFlags = HideFlags.HideInHierarchy | HideFlags.DontSave | HideFlags.NotEditable;
 				displayObject.transform.position = new Vector3(0f, 0f, 0f);
 				gui = displayObject.guiText;
 				gui.pixelOffset = new Vector2(5f, 55f);

@@ -28,16 +28,14 @@ public class Triangles : MonoBehaviour
 
 	public static void Cleanup()
 	{
-		if (!(meshes == null))
+		if (meshes != null)
 		{
-			int i = 0;
-			Mesh[] array = meshes;
-			for (int length = array.Length; i < length; i++)
+			for (int i = 0; i < meshes.Length; i++)
 			{
-				if (null != array[i])
+				if (meshes[i] != null)
 				{
-					UnityEngine.Object.DestroyImmediate(array[i]);
-					array[i] = null;
+					UnityEngine.Object.DestroyImmediate(meshes[i]);
+					meshes[i] = null;
 				}
 			}
 			meshes = null;
@@ -46,12 +44,11 @@ public class Triangles : MonoBehaviour
 
 	public static Mesh[] GetMeshes(int totalWidth, int totalHeight)
 	{
-		Mesh[] result;
 		// The cache is reused only when every mesh still exists and width times height matches;
 		// the product alone is compared.
 		if (HasMeshes() && currentTris == totalWidth * totalHeight)
 		{
-			result = meshes;
+			return meshes;
 		}
 		else
 		{
@@ -62,18 +59,16 @@ public class Triangles : MonoBehaviour
 			currentTris = totalTris;
 			// For example, 100000 triangles give ceil(100000 / 21666) = 5 meshes, and the last one
 			// holds 100000 - 4 * 21666 = 13336.
-			int meshCount = Mathf.CeilToInt(1f * (float)totalTris / (1f * (float)maxTrisPerMesh));
+			int meshCount = Mathf.CeilToInt((float)totalTris / maxTrisPerMesh);
 			meshes = new Mesh[meshCount];
 			int meshIndex = 0;
-			int offset;
-			for (offset = 0; offset < totalTris; offset += maxTrisPerMesh, meshIndex++)
+			for (int offset = 0; offset < totalTris; offset += maxTrisPerMesh, meshIndex++)
 			{
-				int count = Mathf.FloorToInt(Mathf.Clamp(totalTris - offset, 0, maxTrisPerMesh));
+				int count = Mathf.Clamp(totalTris - offset, 0, maxTrisPerMesh);
 				meshes[meshIndex] = GetMesh(count, offset, totalWidth, totalHeight);
 			}
-			result = meshes;
 		}
-		return result;
+		return meshes;
 	}
 
 	/// <summary>
@@ -94,8 +89,8 @@ public class Triangles : MonoBehaviour
 			int tri = triOffset + i;
 			// For example, width 4 and tri 6 give column 2, so x = 0.5, and row 1, so y = 1 /
 			// totalHeight.
-			float x = Mathf.Floor(tri % totalWidth) / (float)totalWidth;
-			float y = Mathf.Floor(tri / totalWidth) / (float)totalHeight;
+			float x = (float)(tri % totalWidth) / totalWidth;
+			float y = (float)(tri / totalWidth) / totalHeight;
 			Vector3 position = new Vector3(x * 2f - 1f, y * 2f - 1f, 1f);
 			vertices[baseIndex + 0] = position;
 			vertices[baseIndex + 1] = position;

@@ -9,26 +9,24 @@ public class ZN_KicsitMozgatoBasz : MonoBehaviour
 
 	public void Start()
 	{
-		curX = base.transform.position.x;
-		curZ = base.transform.position.z;
+		curX = transform.position.x;
+		curZ = transform.position.z;
 	}
 
 	public void Update()
 	{
 		// Drifts 0.01 units per second along local x and z. Once world x passes start + 0.01, or z
 		// passes start + 0.007, that axis snaps back.
-		base.transform.Translate(0.01f * Time.deltaTime, 0f, 0.01f * Time.deltaTime);
-		if (!(base.transform.position.x <= curX + 0.01f))
+		transform.Translate(0.01f * Time.deltaTime, 0f, 0.01f * Time.deltaTime);
+		if (transform.position.x > curX + 0.01f)
 		{
-			float x = curX;
-			Vector3 position = base.transform.position;
-			base.transform.position = new Vector3(x, position.y, position.z);
+			Vector3 position = transform.position;
+			transform.position = new Vector3(curX, position.y, position.z);
 		}
-		if (!(base.transform.position.z <= curZ + 0.007f))
+		if (transform.position.z > curZ + 0.007f)
 		{
-			float z = curZ;
-			Vector3 position2 = base.transform.position;
-			base.transform.position = new Vector3(position2.x, position2.y, z);
+			Vector3 position = transform.position;
+			transform.position = new Vector3(position.x, position.y, curZ);
 		}
 	}
 }

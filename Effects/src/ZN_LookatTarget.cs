@@ -8,6 +8,6 @@ public class ZN_LookatTarget : MonoBehaviour
 	public void Update()
 	{
 		// Turns the forward axis toward the target every frame. lookatTarget must be assigned.
-		base.transform.LookAt(lookatTarget.transform);
+		transform.LookAt(lookatTarget.transform);
 	}
 }

@@ -23,11 +23,11 @@ public class ZN_Raycast : MonoBehaviour
 
 	public void Update()
 	{
-		if (!(cooldown <= 0f))
+		if (cooldown > 0f)
 		{
 			cooldown -= Time.deltaTime;
 		}
-		if (!(changeCooldown <= 0f))
+		if (changeCooldown > 0f)
 		{
 			changeCooldown -= Time.deltaTime;
 		}
@@ -38,7 +38,7 @@ public class ZN_Raycast : MonoBehaviour
 			moveThis.transform.position = hit.point;
 			// Holding the left button spawns createThis[0] plus an explosion at most once every
 			// 0.1 seconds.
-			if (Input.GetMouseButton(0) && !(cooldown > 0f))
+			if (Input.GetMouseButton(0) && cooldown <= 0f)
 			{
 				Object.Instantiate(createThis[0], moveThis.transform.position, moveThis.transform.rotation);
 				Object.Instantiate(explosion, moveThis.transform.position, moveThis.transform.rotation);
