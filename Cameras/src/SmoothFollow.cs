@@ -35,7 +35,7 @@ public class SmoothFollow : MonoBehaviour
     /// WaitForSeconds runs on scaled time, so at timeScale 0.3 the 0.2 s and 3 s waits last about
     /// 0.67 s and 10 s of real time.
     /// </summary>
-    public new IEnumerator SetFollowTarget(Transform obj)
+    public IEnumerator SetFollowTarget(Transform obj)
         {
                 height = 0;
                 distance = 0.28f;
@@ -72,7 +72,7 @@ public class SmoothFollow : MonoBehaviour
                 isfalse = false;
     }
 
-    public new IEnumerator SetTarget(Transform obj)
+    public IEnumerator SetTarget(Transform obj)
         {
                 target = obj;
                 isfalse1 = true;
@@ -84,7 +84,7 @@ public class SmoothFollow : MonoBehaviour
                 isfalse1 = false;
     }
 
-    public new void SetTarget1(Transform obj)
+    public void SetTarget1(Transform obj)
     {
     }
 
@@ -99,14 +99,14 @@ public class SmoothFollow : MonoBehaviour
                 if (animate_)
                         if (left_)
                         {
-                                angle_ = (float)Mathf.Lerp(angle_, 45, Time.deltaTime * 2);
-                                if(!(angle_ <= 40))
+                                angle_ = Mathf.Lerp(angle_, 45, Time.deltaTime * 2);
+                                if(angle_ > 40)
                                         left_ = false;
                         }
                         else
                         {
-                                angle_ = (float)Mathf.Lerp(angle_, -45, Time.deltaTime * 2);
-                                if(!(angle_ >= -40))
+                                angle_ = Mathf.Lerp(angle_, -45, Time.deltaTime * 2);
+                                if(angle_ < -40)
                                         left_ = true;
                         }
                 currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle + angle_, rotationDamping * Time.deltaTime);

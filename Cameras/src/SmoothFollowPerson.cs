@@ -34,20 +34,20 @@ public Transform target;
                         camera.far = 110;
     }
 
-    public new void SetCamWalk()
+    public void SetCamWalk()
     {
         distance = 3.5f;
         distanceDamping = 1;
         height = 4;
     }
 
-    public new void SetCamAim()
+    public void SetCamAim()
     {
         distance = 2;
         distanceDamping = 6;
     }
 
-    public new void SetDeathCam(Transform dead_tr)
+    public void SetDeathCam(Transform dead_tr)
     {
         target = dead_tr;
         distance = 1.4f;
@@ -55,7 +55,7 @@ public Transform target;
         height = 15;
     }
 
-    public new void Target1(Transform tr)
+    public void Target1(Transform tr)
     {
         target = tr;
     }
@@ -69,7 +69,7 @@ public Transform target;
                 // eulerAngles.x is in [0, 360). Values above 180 become negative, so pitching the
                 // other way lowers the camera. For example, 350 becomes -10, giving -0.75 height,
                 // while 20 gives +1.5.
-                if (!(pitchAngle <= 180))
+                if (pitchAngle > 180)
                         pitchAngle = target.eulerAngles.x - 360;
                 float wantedHeight = target.position.y + (pitchAngle * 0.075f);
                 float currentRotationAngle = transform.eulerAngles.y;

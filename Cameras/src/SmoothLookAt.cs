@@ -25,7 +25,7 @@ public class SmoothLookAt : MonoBehaviour
                                 Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
                                 // Uses a fraction of deltaTime × damping each frame, so the turn
                                 // slows as it nears the target.
-                                transform.rotation = Quaternion.Slerp(transform.rotation, rotation, (float)(Time.deltaTime * damping));
+                                transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
                         }
                         else
                                 transform.LookAt(target);
