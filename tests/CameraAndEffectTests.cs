@@ -70,7 +70,7 @@ public class CameraAndEffectTests
 		Assert.Equal (0.3f, Time.timeScale);
 		Assert.True (follow.GetComponent<Camera> ().enabled);
 		Assert.False (Game.Get<Camera> ("cam").enabled);
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.Equal (45, Mathf.DeltaAngle (archer.eulerAngles.y, follow.eulerAngles.y), 1);
 		Host.Wait (6);
 		float yaw = follow.eulerAngles.y;

@@ -9,7 +9,7 @@ public class MenuAndHuntTests
 		Game.Start ("Fps_AnimalHun", ("value", value), ("Misscomplete", done));
 		Host.Wait (1.6f);
 		Game.Press ("StartBtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 	}
 
 	static void Shoot (params string[] parts)
@@ -39,7 +39,7 @@ public class MenuAndHuntTests
 		Game.Start ("MainScene_animalR", prefs);
 		foreach (string button in new[] { "StartBtn", "SelectBtn", "SelectBtn" }.Take (screens))
 			Game.Press (button);
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 	}
 
 	[Fact]
@@ -62,7 +62,7 @@ public class MenuAndHuntTests
 		Host.Key ("Escape");
 		Assert.True (Game.Shows ("sureBack") && !Game.Shows ("W31"));
 		Game.Press ("Noimg");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("W31") && Time.timeScale == 1);
 		Host.Key ("Escape");
 		Game.Press ("Yesimg");
@@ -76,15 +76,15 @@ public class MenuAndHuntTests
 		Assert.True (Game.Shows ("Mission # 1") && !Game.Shows ("Prebtn"));
 		Game.Press ("Nextbtn");
 		Game.Press ("Nextbtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("Mission # 3") && Game.Shows ("LOCKED") && !Game.Shows ("SelectBtn") && !Game.Shows ("Reward : 100"));
 		Game.Press ("Prebtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("Animals : One Bear.") && Game.Shows ("Target : BODY Shot.") && Game.Shows ("Reward : 100") && !Game.Shows ("LOCKED"));
 		Game.Press ("SelectBtn");
 		Assert.True (PlayerPrefs.GetInt ("value") == 1 && Game.Shows ("selectgunImg"));
 		Game.Press ("backBtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("Mission # 2") && !Game.Shows ("selectgunImg"));
 		Game.Press ("SelectBtn");
 		Host.Key ("Escape");
@@ -93,7 +93,7 @@ public class MenuAndHuntTests
 		Assert.True (Game.Shows ("W31"));
 		Game.Press ("StartBtn");
 		Game.Press ("backBtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.False (Game.Shows ("selectBackImg"));
 	}
 
@@ -103,18 +103,18 @@ public class MenuAndHuntTests
 	{
 		Menu (2, ("reward", 600));
 		Game.Press ("Nextbtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("M24gunImg") && Game.Shows ("M24gunLock") && Game.Shows ("Buybtn"));
 		Game.Press ("Buybtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("100") && !Game.Shows ("M24gunLock") && PlayerPrefs.GetInt ("gunM24") == 1);
 		Game.Press ("Nextbtn");
 		Game.Press ("Buybtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("M21gunLock") && Game.Shows ("100") && PlayerPrefs.GetInt ("reward") == 100 && PlayerPrefs.GetInt ("gunM21") == 0);
 		Game.Press ("Prebtn");
 		Game.Press ("SelectGunbtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (PlayerPrefs.GetInt ("Gun_Val") == 1 && Game.Shows ("Selectedgunbtn"));
 	}
 
@@ -131,7 +131,7 @@ public class MenuAndHuntTests
 			for (int i = 0; i < gun; i++)
 				Game.Press ("Nextbtn");
 			Game.Press ("Buybtn");
-			Host.Wait (0.02f);
+			Host.Wait (Host.step);
 			Assert.Equal (cash == price ? 0 : cash, PlayerPrefs.GetInt ("reward"));
 			Assert.Equal (cash == price ? 1 : 0, PlayerPrefs.GetInt (key));
 			Assert.Equal (cash < price, Game.Shows (lockImg));
@@ -152,7 +152,7 @@ public class MenuAndHuntTests
 				Assert.Equal (i < 29, Game.Shows ("Nextbtn"));
 				if (i < 29)
 					Game.Press ("Nextbtn");
-				Host.Wait (0.02f);
+				Host.Wait (Host.step);
 			}
 		}
 	}
@@ -203,7 +203,7 @@ public class MenuAndHuntTests
 	{
 		Game.Start ("Fps_AnimalHun", ("value", 8));
 		string shown = "";
-		for (int n = 0; n < 8000 && !Game.Shows ("Time Over"); n++, Host.Wait (0.02f))
+		for (int n = 0; n < 8000 && !Game.Shows ("Time Over"); n++, Host.Wait (Host.step))
 			if (!shown.EndsWith (Clock ()))
 				shown += " " + Clock ();
 		Assert.Equal (string.Concat (Enumerable.Range (0, 154).Reverse ().Select (s => $" {s / 60:00}:{s % 60:00}")), shown);
@@ -216,7 +216,7 @@ public class MenuAndHuntTests
 	{
 		Hunt (5, 5);
 		Shoot ("head");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("Head Shot") && Game.Shows ("1/1"));
 		Host.Wait (1.2f);
 		Assert.True (Game.Shows ("MissionComImgBack") && Game.Shows ("Cash Reward = 250") && Game.Logged ("Ad request: interstitial (no ad shown)"));
@@ -262,11 +262,11 @@ public class MenuAndHuntTests
 		Host.Wait (1.2f);
 		Assert.True (Game.Shows ("GameMissionEndImg") && PlayerPrefs.GetInt ("reward") == 10000);
 		Game.Press ("MainMenuBtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Game.Press ("StartBtn");
 		for (int i = 0; i < 29; i++)
 			Game.Press ("Nextbtn");
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Game.Shows ("Mission # 30") && Game.Shows ("SelectBtn"));
 	}
 
@@ -322,7 +322,7 @@ public class MenuAndHuntTests
 			Shoot (how);
 		Host.Wait (1.2f);
 		Game.Press (button);
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (Time.timeScale == 1 && PlayerPrefs.GetInt ("value") == value);
 		Assert.True (button == "MainMenuBtn" ? Game.Shows ("W31") : Game.Shows ("L O A D I N G . . .") && Clock () == "02:33");
 	}
@@ -361,7 +361,7 @@ public class MenuAndHuntTests
 		Host.Wait (1);
 		Assert.True (ai.anim.speed == 0 && Vector3.Distance (at, ai.transform.position) == 0);
 		Time.timeScale = 1;
-		Host.Wait (0.02f);
+		Host.Wait (Host.step);
 		Assert.True (ai.anim.speed == 1 && Vector3.Distance (at, ai.transform.position) > 0);
 		Game.Send ("Animal", stop);
 		at = ai.transform.position;
