@@ -94,10 +94,8 @@ public class GameController:MonoBehaviour {
 	public GameObject LightArcher;
 	
 
-	#region third parameter
 	private float native_width = 1280F;
 	private float native_height = 800F;
-	#endregion
 
 	void Awake(){
 		missionVal = PlayerPrefs.GetInt("Value");
